@@ -1,0 +1,69 @@
+using System.Data;
+using CysaRio.Helpers;
+using CysaRio.Framework.Common;
+using CysaRio.Framework;
+using CysaRio.Framework.Data;
+using Criteria = CysaRio.Framework.Persistence.Criteria;
+using CysaRio.Framework.Datasources.Database;
+using CysaRio.Framework.Entities;
+using CysaRio.Framework.Persistence;
+using CysaRio.Framework.Query;
+
+namespace CysaRio.AlmeLio.Persistence
+{
+	public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
+	{
+		public virtual IPriorInsurance BuildPriorInsurance(DataRow row)
+		{
+			dynamic val = row.AsDynamic<DataRow>();
+			IPriorInsurance service = ServiceLocator.Instance().GetService<IPriorInsurance>();
+
+			if (!row.IsNullOrMissing("PriorInsuranceId")) {
+				service.PriorInsuranceId = val.PriorInsuranceId;
+			}
+
+			if (!row.IsNullOrMissing("QuoteId")) {
+				service.QuoteId = val.QuoteId;
+			}
+
+			if (!row.IsNullOrMissing("DateAdded")) {
+				service.DateAdded = val.DateAdded;
+			}
+
+			if (!row.IsNullOrMissing("LastModified")) {
+				service.LastModified = val.LastModified;
+			}
+
+			if (!row.IsNullOrMissing("IsDeleted")) {
+				service.IsDeleted = val.IsDeleted;
+			}
+
+			if(!row.IsNullOrMissing("CarrierName"))
+			{
+				service.CarrierName = val.CarrierName;
+			}
+
+			if (!row.IsNullOrMissing("LapseDays"))
+			{
+				service.LapseDays = val.LapseDays;
+			}
+
+			if (!row.IsNullOrMissing("ExpirationDate"))
+			{
+				service.ExpirationDate = val.ExpirationDate;
+			}
+
+			if (!row.IsNullOrMissing("BiLimit"))
+			{
+				service.BiLimit = val.BiLimit;
+			}
+
+			if (!row.IsNullOrMissing("PdLimit"))
+			{
+				service.PdLimit = val.PdLimit;
+			}
+
+			return service;
+		}
+	}
+}

@@ -1,7 +1,6 @@
 using CysaRio.Framework;
 using CysaRio.Framework.Services;
 using CysaRio.Framework.Persistence;
-using CysaRio.Framework.Configuration;
 
 namespace CysaRio.AlmeLio
 {

@@ -1,8 +1,6 @@
 using System.Data;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
-using CysaRio.AlmeLio.Framework;
-using CysaRio.AlmeLio.Logic;
 using CysaRio.Framework;
 using CysaRio.Helpers;
 

@@ -1,11 +1,8 @@
-using Dapper;
 using CysaRio.Framework.Entities;
-using CysaRio.Framework.Exceptions;
-using CysaRio.Framework.Message;
+using CysaRio.Helpers;
 using CysaRio.Framework.Persistence;
 using System.Data.SqlClient;
 using System.Data;
-using CysaRio.Framework.Entities.Generic;
 
 namespace CysaRio.AlmeLio.Persistence
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using CysaRio.Framework.Entities;
-using CysaRio.Framework.ORM;
 using CysaRio.Helpers;
 using CysaRio.Framework;
 using CysaRio.Framework.Persistence;

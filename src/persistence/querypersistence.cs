@@ -4,7 +4,6 @@ using CysaRio.AlmeLio.Persistence;
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
-using CysaRio.Framework.Persistence.Services;
 using CysaRio.Helpers;
 
 namespace CysaRio.AlmeLio.Persistence

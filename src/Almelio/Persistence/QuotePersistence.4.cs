@@ -7,7 +7,7 @@ using CysaRio.Helpers;
 
 namespace CysaRio.AlmeLio.Persistence
 {
-    public class QuotePersistence : AbstractPersistence, IQuotePersistence
+    public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
     {
         public virtual IDocument BuildDocuments(DataRow row)
         {

@@ -11,7 +11,6 @@ namespace CysaRio.AlmeLio.Persistence
 {
 	public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
 	{
-		public virtual IQuoteDataProvder Layer => ( IQuoteDataProvder ) GetLayer();
 
 		public virtual void SaveQuote( IQuote quote )
 		{

@@ -3,7 +3,6 @@ using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Providers;
 using CysaRio.Framework.Services;
-using CysaRio.Framework.Validation;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 

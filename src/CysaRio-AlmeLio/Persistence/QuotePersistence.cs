@@ -1,32 +1,17 @@
 using CysaRio.Framework;
-using CysaRio.Framework.Config;
 using CysaRio.Framework.Entities;
-using CysaRio.Framework.Exceptions;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Providers;
-using CysaRio.Framework.Validation;
 using CysaRio.Helpers;
-using CysaRio.Framework.Query.Quotes;
 using System.Collections.Generic;
-using CysaRio.Framework.Views;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
-using CysaRio.Framework.Core;
-using CysaRio.AlmeLio.Validation;
 
 namespace CysaRio.AlmeLio.Persistence
 {
     public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
     {
-        public virtual IQuoteDataProvder Layer
-        {
-            get
-            {
-                return Locator.GetService<IQuoteDataProvder>();
-            }
-        }
-
         public readonly IServiceLocator Locator = ServiceLocator.Instance();
 
         private IViolation BuildAdditionalDriverViolation(DataRow row)

@@ -2,7 +2,6 @@ using CysaRio.AlmeLio.Entities;
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Enums;
-using CysaRio.Framework.Exceptions;
 using CysaRio.Framework.Persistence;
 
 namespace CysaRio.AlmeLio.Persistence

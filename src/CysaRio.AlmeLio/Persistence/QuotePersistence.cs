@@ -1,13 +1,7 @@
 using System;
 using System.Data;
-using CysaRio.AlmeLio.Persistence.SaveParameters;
 using CysaRio.Helpers;
 using CysaRio.Framework;
-using CysaRio.Framework.ControlFlow.Authentication.Users;
-using CysaRio.Framework.ControlFlow.Authorization;
-using CysaRio.Framework.ControlFlow.Quotes;
-using CysaRio.Framework.ControlFlow.Quotes.Characteristics;
-using CysaRio.Framework.ControlFlow.Underwriting;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
 

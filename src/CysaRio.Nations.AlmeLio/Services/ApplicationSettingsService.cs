@@ -1,7 +1,6 @@
 using CysaRio.Framework.Services;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework;
-using CysaRio.Framework.Configuration;
 using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CysaRio.Framework;
-using CysaRio.Framework.Configuration;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Services;

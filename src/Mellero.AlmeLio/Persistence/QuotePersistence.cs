@@ -1,6 +1,5 @@
 using System.Data;
 using CysaRio.Framework;
-using CysaRio.Framework.Exceptions;
 using CysaRio.Framework.Providers;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;

@@ -5,10 +5,8 @@ using System.Data;
 using CysaRio.Helpers;
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
-using CysaRio.Framework.Enum;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Services;
-using CysaRio.Framework.Util;
 
 namespace CysaRio.AlmeLio.Persistence
 {

@@ -1,5 +1,3 @@
-using CysaRio.AlmeLio.Caching;
-using CysaRio.AlmeLio.DomainObjects;
 using CysaRio.Framework;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Providers;

@@ -1,7 +1,5 @@
 using System.Data;
-using CysaRio.DataAccessLayer;
 using CysaRio.Framework;
-using CysaRio.Framework.Business;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
 using CysaRio.Helpers;

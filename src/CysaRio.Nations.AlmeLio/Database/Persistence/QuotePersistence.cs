@@ -12,7 +12,6 @@ namespace CysaRio.AlmeLio.Persistence
     public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
     {
         protected IQuoteDataProvder _layer;
-        public readonly IServiceLocator Locator;
 
         public override string CacheKey => "943DF69F-D1CA-4C9C-A1A6-974473FA37B9";
 

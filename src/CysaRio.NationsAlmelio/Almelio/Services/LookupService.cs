@@ -5,9 +5,8 @@ namespace CysaRio.AlmeLio.Services
     using CysaRio.Framework.Persistence;
     using CysaRio.Framework.Services;
 
-    public class LookupService : ILookupService
+    public partial class LookupService : ILookupService
     {
-        private readonly ILookupPersistence persistence;
 
         public object GetQuoteScope(int scopeId)
         {

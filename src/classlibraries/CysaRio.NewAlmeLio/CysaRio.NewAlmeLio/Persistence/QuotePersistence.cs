@@ -1,13 +1,8 @@
 using System.Data;
 using CysaRio.Helpers;
-using CysaRio.Framework.Common;
 using CysaRio.Framework;
-using CysaRio.Framework.Data;
-using Criteria = CysaRio.Framework.Persistence.Criteria;
-using CysaRio.Framework.Datasources.Database;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Persistence;
-using CysaRio.Framework.Query;
 
 namespace CysaRio.AlmeLio.Persistence
 {

@@ -55,12 +55,12 @@ namespace CysaRio.Helpers.Data
 
         protected virtual SqlCommand NewCommand(string text, SqlConnection connection, SqlTransaction transaction)
         {
-            return new SqlCommand(text, connection ?? Connection ?? NewConnection(), transaction);
+            return new SqlCommand(text, connection ?? NewConnection(), transaction);
         }
 
         public SqlCommand NewSproc(string name)
         {
-            var command = NewCommand(name, Connection, Transaction);
+            var command = NewCommand(name, Transaction?.Connection, Transaction);
             command.CommandType = CommandType.StoredProcedure;
             return command;
         }

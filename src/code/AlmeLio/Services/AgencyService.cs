@@ -99,6 +99,7 @@ namespace CysaRio.AlmeLio.Services
             if (producer != null)
             {
                 response.Data.Producer = producer;
+                response.Success = true;
             }
             else
             {

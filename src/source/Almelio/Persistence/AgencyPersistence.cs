@@ -127,10 +127,10 @@ namespace CysaRio.AlmeLio.Persistence
             }
 
             //save this mapping
-            maps[agencyCode] = output.AgencyId;
+            maps[output.AgencyCode] = output.AgencyId;
 
             //save item to cache
-            this.ToCache<IAgency>(cacheKey, output);
+            this.ToCache<IAgency>(string.Format("agencyid_{0}", output.AgencyId), output);
 
             //returned shouldn't be null
             return output;

@@ -161,6 +161,33 @@ namespace CysaRio.AlmeLio.Providers
             }
         }
 
+        public virtual int InsertPolicyAttachments(int QuoteId, string FileName, long FileSize, string Url, bool IsDeleted)
+        {
+            using (var sqlCommand = NewSproc("Portal.InsertPolicyAttachments"))
+            {
+                AddParameter(sqlCommand, "@QuoteId", SqlDbType.Int, QuoteId);
+                AddParameter(sqlCommand, "@FileName", SqlDbType.VarChar, FileName);
+                AddParameter(sqlCommand, "@FileSize", SqlDbType.BigInt, FileSize);
+                AddParameter(sqlCommand, "@Url", SqlDbType.VarChar, Url);
+                AddParameter(sqlCommand, "@IsDeleted", SqlDbType.Bit, IsDeleted);
+                return ExecuteScalar<int>(sqlCommand);
+            }
+        }
+
+        public virtual void UpdatePolicyAttachments(int AttachmentId, int QuoteId, string FileName, long FileSize, string Url, bool IsDeleted)
+        {
+            using (var sqlCommand = NewSproc("Portal.UpdatePolicyAttachments"))
+            {
+                AddParameter(sqlCommand, "@AttachmentId", SqlDbType.Int, AttachmentId);
+                AddParameter(sqlCommand, "@QuoteId", SqlDbType.Int, QuoteId);
+                AddParameter(sqlCommand, "@FileName", SqlDbType.VarChar, FileName);
+                AddParameter(sqlCommand, "@FileSize", SqlDbType.BigInt, FileSize);
+                AddParameter(sqlCommand, "@Url", SqlDbType.VarChar, Url);
+                AddParameter(sqlCommand, "@IsDeleted", SqlDbType.Bit, IsDeleted);
+                ExecuteNonQuery(sqlCommand);
+            }
+        }
+
         public virtual int InsertClaim(int quoteId
             , string uuid
             , string carrierId

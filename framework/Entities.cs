@@ -138,7 +138,6 @@ namespace CysaRio.Framework.Entities
     public interface IAttachment
     {
         int AttachmentId { get; set; }
-        int DiamondAttachmentId { get; set; }
         int QuoteId { get; set; }
         string FileName { get; set; }
         long FileSize { get; set; }
@@ -165,14 +164,7 @@ namespace CysaRio.Framework.Entities
 
     public interface IBillingSummary
     {
-        decimal NextPaymentAmount { get; set; }
-        DateTime NextPaymentDueDate { get; set; }
-        decimal PaidToDate { get; set; }
-        decimal AmountToReinstate { get; set; }
-        decimal AmountToRenew { get; set; }
-        decimal Balance { get; set; }
         DateTime DueDate { get; set; }
-        List<IPayment> ScheduledInstallments { get; set; }
     }
 
     public interface IClaim
@@ -203,8 +195,6 @@ namespace CysaRio.Framework.Entities
         DateTime LastModified { get; set; }
         List<IClaimant> Claimants { get; set; }
         List<IClaimPayment> ClaimPayments { get; set; }
-        string AdjusterName { get; set; }
-        string ClaimStatus { get; set; }
     }
 
     public interface IClaimPayment
@@ -344,24 +334,9 @@ namespace CysaRio.Framework.Entities
 
     public interface IEftInformation
     {
-        string AccountHolder { get; set; }
-        bool IsRecurring { get; set; }
-        string BankAccountHolderName { get; set; }
-        string PaymentProfileId { get; set; }
-        int CustomerProfileId { get; set; }
-        bool GeneratePrenote { get; set; }
-        string BranchNumber { get; set; }
-        string BankNumber { get; set; }
-        int BillingActivityTypeId { get; set; }
-        int EftAccountId { get; set; }
-        int DeductionDay { get; set; }
         string AccountNumber { get; set; }
-        int PolicyImageNum { get; set; }
         int PolicyId { get; set; }
         string RoutingNumber { get; set; }
-        string FinancialInstitution { get; set; }
-        bool PendingNbOrRenewal { get; set; }
-        int BankAccountTypeId { get; set; }
     }
 
     public interface IExistingDamage
@@ -442,7 +417,6 @@ namespace CysaRio.Framework.Entities
         bool IsDeleted { get; set; }
         DateTime DateAdded { get; set; }
         DateTime LastModified { get; set; }
-        int LicenseIdentifier { get; set; }
         string LicenseNumber { get; set; }
     }
 
@@ -515,19 +489,13 @@ namespace CysaRio.Framework.Entities
 
     public interface IPayment
     {
-        int PaymentId { get; set; }
         int QuoteId { get; set; }
-        int PaymentMethodId { get; set; }
         decimal Amount { get; set; }
         string RemoteAddress { get; set; }
-        DateTimeOffset Processed { get; set; }
         string Token { get; set; }
-        string Note { get; set; }
         bool Success { get; set; }
         DateTime? DateAdded { get; set; }
         DateTime LastModified { get; set; }
-        string ReccuringToken { get; set; }
-        int ReccuringMethod { get; set; }
     }
 
     public interface IPaymentPlan
@@ -579,7 +547,6 @@ namespace CysaRio.Framework.Entities
         string Email { get; set; }
         bool IsEnabled { get; set; }
         bool IsDeleted { get; set; }
-        bool IsDefaultProducer { get; set; }
         string Login { get; set; }
         string Password { get; set; }
         DateTimeOffset DateAdded { get; set; }
@@ -587,7 +554,6 @@ namespace CysaRio.Framework.Entities
         string DisplayName { get; set; }
         string Uuid { get; set; }
         int StatusId { get; set; }
-        string ProducerNumber { get; set; }
         string FirstName { get; set; }
         string LastName { get; set; }
         bool InheritAgencyCode { get; set; }
@@ -597,7 +563,6 @@ namespace CysaRio.Framework.Entities
     public interface IProgram
     {
         int ProgramId { get; set; }
-        string ProgramName { get; set; }
         DateTime DateAdded { get; set; }
         DateTime LastModified { get; set; }
     }
@@ -606,7 +571,6 @@ namespace CysaRio.Framework.Entities
     {
         int ProgramVersionId { get; set; }
         int ProgramId { get; set; }
-        int VersionNumber { get; set; }
         DateTimeOffset EffectiveDate { get; set; }
         DateTime DateAdded { get; set; }
         DateTime LastModified { get; set; }
@@ -616,17 +580,11 @@ namespace CysaRio.Framework.Entities
     {
         int QuestionListId { get; set; }
         string Code { get; set; }
-        string Question { get; set; }
         bool IsProducer { get; set; }
         DateTime DateAdded { get; set; }
         DateTime LastModified { get; set; }
         int ProgramId { get; set; }
-        bool RequiresComment { get; set; }
-        bool CommentOn { get; set; }
-        bool RequiresValidation { get; set; }
-        bool ValidateOn { get; set; }
         bool Answer { get; set; }
-        int QuestionNumber { get; set; }
     }
 
     public interface IQuote
@@ -659,13 +617,10 @@ namespace CysaRio.Framework.Entities
         int PolicyStatusId { get; set; }
         int RenewalNumber { get; set; }
         string TransactionReason { get; set; }
-        int EndorsementDraftId { get; set; }
         int DiamondPolicyId { get; set; }
         bool IsRated { get; set; }
         string AgencyCode { get; set; }
         string AgencyOfficeCode { get; set; }
-        DateTimeOffset CancelDate { get; set; }
-        DateTimeOffset PolicyExpirationDate { get; set; }
         DateTime DateAdded { get; set; }
         DateTime LastModified { get; set; }
         IPaymentPlan PaymentPlan { get; set; }
@@ -695,13 +650,9 @@ namespace CysaRio.Framework.Entities
 
     public interface IQuotePayment
     {
-        int PaymentId { get; set; }
         int QuoteId { get; set; }
-        int PaymentMethodId { get; set; }
         decimal Amount { get; set; }
-        DateTime DateProcessed { get; set; }
         string Token { get; set; }
-        string Note { get; set; }
         bool Success { get; set; }
         DateTime DateAdded { get; set; }
         DateTime LastModified { get; set; }

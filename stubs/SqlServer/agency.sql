@@ -1,4 +1,4 @@
--- Agencies, offices and producers
+-- SQL Server stand-in, Portal database: Agencies, offices and producers
 CREATE TABLE Agency (
     AgencyId integer PRIMARY KEY AUTOINCREMENT,
     DisplayName varchar(200), Uuid varchar(50), AgencyCode varchar(50), RegionId int, AgencyStatusId int, BusinessTypeId int,

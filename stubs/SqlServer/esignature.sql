@@ -1,4 +1,4 @@
--- E-signatures and report history
+-- SQL Server stand-in, Portal database: E-signatures and report history
 CREATE TABLE ESignature (
     ESignatureId integer PRIMARY KEY AUTOINCREMENT,
     QuoteId int NOT NULL,

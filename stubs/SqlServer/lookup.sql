@@ -1,4 +1,4 @@
--- Reference lookups: one table and one procedure per list. Per-program lists hold program 0's rows
+-- SQL Server stand-in, Portal database: Reference lookups: one table and one procedure per list. Per-program lists hold program 0's rows
 -- (the default the persistence falls back to) and, for a few lists, program 1's own rows.
 CREATE TABLE CoverageCodeList (CoverageCodeId integer PRIMARY KEY, ProgramId int, CoverageCode varchar(10), Description varchar(100));
 INSERT INTO CoverageCodeList VALUES (1, 0, 'BI', 'Bodily Injury'), (2, 0, 'PD', 'Property Damage'), (3, 1, 'BI', 'Bodily Injury'), (4, 1, 'COLL', 'Collision');

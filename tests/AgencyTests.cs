@@ -16,13 +16,6 @@ namespace CysaRio.AlmeLio.Tests
         private readonly IAgencyService agencies = Portal.Locator.GetService<IAgencyService>();
         private readonly string code = "AG" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        private IServiceRequest Request(Action<dynamic> fill)
-        {
-            var request = Portal.Locator.GetService<IServiceRequest>();
-            fill(request.Data);
-            return request;
-        }
-
         private static Producer NewProducer(string code, string first, bool isDefault = false) => new Producer
         {
             ProducerCode = code, FirstName = first, LastName = "Moss", DisplayName = first + " Moss", Email = first + "@agency.test", Login = first.ToLower(),
@@ -49,13 +42,13 @@ namespace CysaRio.AlmeLio.Tests
 
         private Agency Save(Agency agency)
         {
-            Assert.True(agencies.SaveAgency(Request(d => d.Agency = agency)).Success);
+            Assert.True(agencies.SaveAgency(Portal.Request(d => d.Agency = agency)).Success);
             return agency;
         }
 
-        private IAgency Select(int id, string agencyCode) => agencies.SelectAgency(Request(d => { d.agencyId = id; d.agencyCode = agencyCode; })).Data.Agency;
+        private IAgency Select(int id, string agencyCode) => agencies.SelectAgency(Portal.Request(d => { d.agencyId = id; d.agencyCode = agencyCode; })).Data.Agency;
 
-        private List<IProducer> Search(Action<dynamic> narrow) => agencies.SearchProducers(Request(d =>
+        private List<IProducer> Search(Action<dynamic> narrow) => agencies.SearchProducers(Portal.Request(d =>
         {
             d.ProducerCode = d.OfficeLocationCode = d.AgencyCode = d.AgencyName = d.Region = d.ProducerName = d.Status = null;
             narrow(d);
@@ -80,7 +73,7 @@ namespace CysaRio.AlmeLio.Tests
                 Assert.Equal((office.OfficeId, saved.AgencyId, code + "-P", "Ann", "pw-Ann", "ann", true),
                     (producer.OfficeId, producer.AgencyId, producer.ProducerCode, producer.FirstName, producer.Password, producer.Login, producer.IsDefault));
             }
-            IAgencyOffice byCode = agencies.SelectAgencyOffice(Request(d => { d.agencyOfficeId = 0; d.agencyOfficeCode = code + "-O"; d.agencyId = null; })).Data.AgencyOffice;
+            IAgencyOffice byCode = agencies.SelectAgencyOffice(Portal.Request(d => { d.agencyOfficeId = 0; d.agencyOfficeCode = code + "-O"; d.agencyId = null; })).Data.AgencyOffice;
             Assert.Equal(saved.Offices[0].OfficeId, byCode.OfficeId);
         }
 
@@ -92,12 +85,12 @@ namespace CysaRio.AlmeLio.Tests
             var bob = NewProducer(code + "-Q", "Bob");
             bob.AgencyId = agency.AgencyId;
             bob.OfficeId = officeId;
-            Assert.True(agencies.SaveProducer(Request(d => d.Producer = bob)).Success);
+            Assert.True(agencies.SaveProducer(Portal.Request(d => d.Producer = bob)).Success);
 
-            IProducer found = agencies.SelectProducer(Request(d => { d.producerId = 0; d.producerCode = code + "-Q"; d.agencyId = null; d.officeId = null; })).Data.Producer;
+            IProducer found = agencies.SelectProducer(Portal.Request(d => { d.producerId = 0; d.producerCode = code + "-Q"; d.agencyId = null; d.officeId = null; })).Data.Producer;
             Assert.Equal((bob.ProducerId, "Bob", "pw-Bob"), (found.ProducerId, found.FirstName, found.Password));
-            List<IProducer> byAgency = agencies.SelectProducersByAgencyId(Request(d => d.agencyid = agency.AgencyId)).Data.Producer;
-            List<IProducer> byOffice = agencies.SelectProducersByOfficeId(Request(d => d.officeId = officeId)).Data.Producers;
+            List<IProducer> byAgency = agencies.SelectProducersByAgencyId(Portal.Request(d => d.agencyid = agency.AgencyId)).Data.Producer;
+            List<IProducer> byOffice = agencies.SelectProducersByOfficeId(Portal.Request(d => d.officeId = officeId)).Data.Producers;
             Assert.Equal(2, byAgency.Count);
             Assert.Equal(2, byOffice.Count);
 
@@ -105,7 +98,7 @@ namespace CysaRio.AlmeLio.Tests
             Assert.Equal(bob.ProducerId, Assert.Single(Search(d => { d.AgencyName = "Acme Insurance " + code; d.ProducerName = "Bob Mo"; d.Region = "SOUTH"; d.Status = "Active"; })).ProducerId);
             Assert.Equal(2, Search(d => d.OfficeLocationCode = code + "-O").Count);
 
-            IServiceResponse response = agencies.GetDefaultProducer(Request(d => d.Code = code));
+            IServiceResponse response = agencies.GetDefaultProducer(Portal.Request(d => d.Code = code));
             Assert.True(response.Success);
             Assert.Equal(agency.Offices[0].Producers[0].ProducerId, ((IProducer)response.Data.Producer).ProducerId);
         }
@@ -170,7 +163,7 @@ namespace CysaRio.AlmeLio.Tests
             Assert.NotNull(Select(0, code));
 
             Assert.Null(Select(0, "NO-" + code));
-            IServiceResponse response = agencies.GetDefaultProducer(Request(d => d.Code = "NO-" + code));
+            IServiceResponse response = agencies.GetDefaultProducer(Portal.Request(d => d.Code = "NO-" + code));
             Assert.False(response.Success);
             Assert.Null(Search(d => d.AgencyCode = "NO-" + code));
         }

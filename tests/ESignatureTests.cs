@@ -16,10 +16,7 @@ namespace CysaRio.AlmeLio.Tests
 
         private IServiceRequest Request(int quoteId, IESignature signature = null)
         {
-            var request = Portal.Locator.GetService<IServiceRequest>();
-            request.Data.QuoteId = quoteId;
-            request.Data.ESignature = signature;
-            return request;
+            return Portal.Request(d => { d.QuoteId = quoteId; d.ESignature = signature; });
         }
 
         private int Sign(int quoteId, string key, DateTimeOffset signedOn)

@@ -24,5 +24,15 @@ namespace CysaRio.AlmeLio.Tests
         });
 
         public static IServiceLocator Locator => locator.Value;
+
+        /// <summary>
+        /// a request from the locator, as the host makes it, with its Data filled in
+        /// </summary>
+        public static IServiceRequest Request(Action<dynamic> fill)
+        {
+            var request = Locator.GetService<IServiceRequest>();
+            fill(request.Data);
+            return request;
+        }
     }
 }

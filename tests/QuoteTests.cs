@@ -22,9 +22,7 @@ namespace CysaRio.AlmeLio.Tests
 
         internal static IServiceResponse Call(Func<IServiceRequest, IServiceResponse> service, Action<dynamic> set)
         {
-            var request = Portal.Locator.GetService<IServiceRequest>();
-            set(request.Data);
-            return service(request);
+            return service(Portal.Request(set));
         }
 
         internal static IQuote Save(IQuote quote) => Call(quotes.SaveQuote, d => d.Quote = quote).Data.Quote;

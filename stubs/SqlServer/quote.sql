@@ -28,7 +28,10 @@ UPDATE Quote SET (QuoteTypeId, BinderNumber, QuoteStatusId, EffectiveDate, Workf
 WHERE QuoteId = @QuoteId;
 GO
 CREATE PROCEDURE Portal.SelectQuoteById AS
-SELECT * FROM Quote WHERE QuoteId = @QuoteId OR RequestId = @RequestId;
+SELECT * FROM Quote WHERE QuoteId = @QuoteId;
+GO
+CREATE PROCEDURE Portal.SelectQuoteByRequestId AS
+SELECT * FROM Quote WHERE RequestId = @RequestId;
 GO
 CREATE PROCEDURE Portal.SearchQuotes AS
 SELECT q.* FROM Quote q

@@ -803,7 +803,7 @@ namespace CysaRio.AlmeLio.Providers
 
         public virtual DataTable SelectQuoteByRequestId(string requestId)
         {
-            using (var sqlCommand = NewSproc("Portal.SelectQuoteById"))
+            using (var sqlCommand = NewSproc("Portal.SelectQuoteByRequestId"))
             {
                 AddParameter(sqlCommand, "@RequestId", SqlDbType.VarChar, requestId);
 

@@ -89,7 +89,7 @@ namespace CysaRio.AlmeLio.Tests
 
             IProducer found = agencies.SelectProducer(Portal.Request(d => { d.producerId = 0; d.producerCode = code + "-Q"; d.agencyId = null; d.officeId = null; })).Data.Producer;
             Assert.Equal((bob.ProducerId, "Bob", "pw-Bob"), (found.ProducerId, found.FirstName, found.Password));
-            List<IProducer> byAgency = agencies.SelectProducersByAgencyId(Portal.Request(d => d.agencyid = agency.AgencyId)).Data.Producer;
+            List<IProducer> byAgency = agencies.SelectProducersByAgencyId(Portal.Request(d => d.agencyId = agency.AgencyId)).Data.Producers;
             List<IProducer> byOffice = agencies.SelectProducersByOfficeId(Portal.Request(d => d.officeId = officeId)).Data.Producers;
             Assert.Equal(2, byAgency.Count);
             Assert.Equal(2, byOffice.Count);
@@ -129,6 +129,25 @@ namespace CysaRio.AlmeLio.Tests
             Assert.Equal((agency.AgencyId, "Renamed " + code, "98-7654321"), (read.AgencyId, read.DisplayName, read.TaxId));
             Assert.Equal("Side Street", Assert.Single(read.Offices).OfficeName);
             Assert.Equal("new@agency.test", Assert.Single(read.Offices[0].Producers).Email);
+        }
+
+        [Fact]
+        public void AnOfficeReadWithoutProducersAndAnAgencyReadWithoutOfficesSaveAgain()
+        {
+            var saved = Save();
+            IAgencyOffice office = agencies.SelectAgencyOffice(Portal.Request(d => { d.agencyOfficeId = saved.Offices[0].OfficeId; d.agencyOfficeCode = null; d.agencyId = null; })).Data.AgencyOffice;
+            office.OfficeName = "Back Street";
+            Assert.True(agencies.SaveAgencyOffice(Portal.Request(d => d.AgencyOffice = office)).Success);
+            Assert.Equal("Back Street", Assert.Single(Select(saved.AgencyId, null).Offices).OfficeName);
+
+            saved.AgencyId = 0;
+            saved.AgencyCode = code + "B";
+            saved.Offices = new List<IAgencyOffice>();
+            Save(saved);
+            var bare = (Agency)Select(0, code + "B");
+            bare.DisplayName = "Bare " + code;
+            Save(bare);
+            Assert.Equal("Bare " + code, Select(bare.AgencyId, null).DisplayName);
         }
 
         [Fact]

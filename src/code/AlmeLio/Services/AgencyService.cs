@@ -66,9 +66,9 @@ namespace CysaRio.AlmeLio.Services
 
         public virtual IServiceResponse SelectProducersByAgencyId(IServiceRequest request)
         {
-            List < IProducer > producers= persistence.SelectProducersByAgencyId(request.Data.agencyid);
+            List < IProducer > producers= persistence.SelectProducersByAgencyId(request.Data.agencyId);
             IServiceResponse response = new ServiceResponse();
-            response.Data.Producer = producers;
+            response.Data.Producers = producers;
             response.Success = true;
             return response;
         }

@@ -44,20 +44,17 @@ namespace CysaRio.AlmeLio.Persistence
                     else
                         UpdateAgency(agency);
 
-                    foreach (var d in agency.Offices)
+                    foreach (var d in agency.Offices ?? new List<IAgencyOffice>())
                     {
                         d.AgencyId = agency.AgencyId;
                         SaveAgencyOffice(d);
                     }
+                    provider.CommitTransaction();
                 }
                 catch (Exception e)
                 {
                     provider.RollbackTransaction();
                     throw e;
-                }
-                finally
-                {
-                    provider.CommitTransaction();
                 }
             }
         }
@@ -153,7 +150,7 @@ namespace CysaRio.AlmeLio.Persistence
             else
                 UpdateAgencyOffice(office);
 
-            foreach (var x in office.Producers)
+            foreach (var x in office.Producers ?? new List<IProducer>())
             {
                 x.AgencyId = office.AgencyId;
                 x.OfficeId = office.OfficeId;

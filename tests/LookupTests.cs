@@ -22,5 +22,12 @@ namespace CysaRio.AlmeLio.Tests
             Assert.Equal(new[] { "BI", "PD" }, lookups.GetCoverageCodes(7).ConvertAll(X => (string)((dynamic)X).CoverageCode));
             Assert.Null(lookups.GetCoverageCode("COLL", 0));
         }
+
+        [Fact]
+        public void AListWithoutRowsForTheProgramOrItsDefaultOrAtAllIsEmpty()
+        {
+            Assert.Empty(lookups.GetViolationRuleProperties(7));
+            Assert.Empty(lookups.GetISOBodyStyleMappings());
+        }
     }
 }

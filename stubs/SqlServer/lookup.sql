@@ -1,5 +1,6 @@
 -- SQL Server stand-in, Portal database: Reference lookups: one table and one procedure per list. Per-program lists hold program 0's rows
--- (the default the persistence falls back to) and, for a few lists, program 1's own rows.
+-- (the default the persistence falls back to) and, for a few lists, program 1's own rows. Violation rule
+-- properties exist for program 1 only and no ISO body style is mapped yet: such lists answer empty.
 CREATE TABLE CoverageCodeList (CoverageCodeId integer PRIMARY KEY, ProgramId int, CoverageCode varchar(10), Description varchar(100));
 INSERT INTO CoverageCodeList VALUES (1, 0, 'BI', 'Bodily Injury'), (2, 0, 'PD', 'Property Damage'), (3, 1, 'BI', 'Bodily Injury'), (4, 1, 'COLL', 'Collision');
 CREATE TABLE CoverageLimitList (CoverageLimitId integer PRIMARY KEY, ProgramId int, CoverageCode varchar(10), Description varchar(100));
@@ -46,7 +47,7 @@ INSERT INTO OwnershipTypeList VALUES (1, 0, 'OWNED', 'Owned'), (2, 0, 'LEASED', 
 CREATE TABLE RestraintTypeList (RestraintTypeId integer PRIMARY KEY, ProgramId int, Code varchar(20), Description varchar(100));
 INSERT INTO RestraintTypeList VALUES (1, 0, 'AIRBAG', 'Airbags'), (2, 0, 'BELT', 'Seat Belts');
 CREATE TABLE ViolationRulePropertyList (ViolationRulePropertyId integer PRIMARY KEY, ProgramId int, Code varchar(20), Description varchar(100));
-INSERT INTO ViolationRulePropertyList VALUES (1, 0, 'LOOKBACK', '36');
+INSERT INTO ViolationRulePropertyList VALUES (1, 1, 'LOOKBACK', '36');
 CREATE TABLE PolicyImageStatusList (PolicyImageStatusId integer PRIMARY KEY, ProgramId int, Code varchar(20), Description varchar(100));
 INSERT INTO PolicyImageStatusList VALUES (1, 0, 'PENDING', 'Pending'), (2, 0, 'DONE', 'Complete');
 CREATE TABLE CarrierList (CarrierId integer PRIMARY KEY, Code varchar(20), Description varchar(100));
@@ -68,7 +69,6 @@ INSERT INTO ReportTypeList VALUES (1, 'CLUE', 'Claims History'), (2, 'MVR', 'Dri
 CREATE TABLE QuotingScopeList (QuotingScopeId integer PRIMARY KEY, Code varchar(20), Description varchar(100));
 INSERT INTO QuotingScopeList VALUES (1, 'NEW', 'New Business'), (2, 'ENDORSE', 'Endorsement');
 CREATE TABLE ISOBodyStyleMappingList (ISOBodyStyleMappingId integer PRIMARY KEY, ISOBodyStyle varchar(20), BodyTypeCode varchar(20));
-INSERT INTO ISOBodyStyleMappingList VALUES (1, '4D', 'SEDAN'), (2, 'PK', 'PICKUP');
 CREATE TABLE RegionList (RegionId integer PRIMARY KEY, Code varchar(20), Description varchar(100));
 INSERT INTO RegionList VALUES (1, 'NORTH', 'North'), (2, 'SOUTH', 'South');
 CREATE TABLE ITCMappingList (ITCMappingId integer PRIMARY KEY, ITCDescription varchar(100), State varchar(2), Code varchar(20));

@@ -68,6 +68,7 @@ namespace CysaRio.AlmeLio.Persistence
                 if (data != null) ToCache<DataTable>(key, data, Minutes);
 
             }
+            if (data == null) return new List<object>();
             return data.AsEnumerable().Select(X => X.AsDynamic()).ToList();
         }
         protected virtual List<object> PullInternalData(string identifier, Func<DataTable> function)
@@ -79,6 +80,7 @@ namespace CysaRio.AlmeLio.Persistence
             }
             DataTable data = function();
             if (data != null) ToCache<DataTable>(identifier, data, Minutes);
+            if (data == null) return new List<object>();
             return data.AsEnumerable().Select(X => X.AsDynamic()).ToList();
         }
 

@@ -1,3 +1,7 @@
+using System;
+using CysaRio.AlmeLio.Entities;
+using CysaRio.Framework;
+using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Services;
 using Xunit;
 
@@ -19,6 +23,30 @@ namespace CysaRio.AlmeLio.Tests
             Assert.Null(settings.GetSetting<string>("No.Such.Key"));
             Assert.Equal(0, settings.GetSetting<int>("No.Such.Number"));
             Assert.Equal(30, settings.GetSetting<int>("FromDate"));
+        }
+
+        private class NoSettings : ISettingPersistence
+        {
+            public T GetSetting<T>(string key) => default(T);
+            public T GetSetting<T>(string key, T defaultValue) => defaultValue;
+        }
+
+        [Fact]
+        public void WithoutTheQuoteKeySettingNothingIsEncrypted()
+        {
+            var locator = (ServiceLocator)Portal.Locator;
+            var settingPersistence = locator.GetService<ISettingPersistence>().GetType();
+            locator.Register(typeof(ISettingPersistence), typeof(NoSettings));
+            try
+            {
+                Assert.Contains("Quote.Ekey", Assert.ThrowsAny<Exception>(() => locator.GetService<IReportHistoryPersistence>().InsertReportHistory(1, "<mvr/>", 1)).Message);
+                Assert.Contains("Quote.Ekey", Assert.ThrowsAny<Exception>(() => QuoteTests.Save(QuoteTests.NewQuote("NoKey"))).Message);
+                Assert.Contains("Quote.Ekey", Assert.ThrowsAny<Exception>(() => locator.GetService<IAgencyService>().SaveAgency(Portal.Request(d => d.Agency = new Agency { TaxId = "12-3456789" }))).Message);
+            }
+            finally
+            {
+                locator.Register(typeof(ISettingPersistence), settingPersistence);
+            }
         }
     }
 }

@@ -53,7 +53,7 @@ namespace CysaRio.AlmeLio.Persistence
 
             if (string.IsNullOrEmpty(key))
             {
-                key = "PLACEHOLDER_KEY!";
+                throw new PersistenceException("The Quote.Ekey setting is missing");
             }
 
             return key;

@@ -61,7 +61,7 @@ namespace CysaRio.AlmeLio.Persistence
 			string setting = CysaRio.Framework.ServiceLocator.Instance().GetService<ISettingPersistence>().GetSetting<string>("Quote.Ekey");
 			if (string.IsNullOrEmpty(setting))
 			{
-				setting = "KEY_PLACEHOLDER!";
+				throw new PersistenceException("The Quote.Ekey setting is missing");
 			}
 			return setting;
 		}

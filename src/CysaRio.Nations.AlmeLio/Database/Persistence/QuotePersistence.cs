@@ -61,7 +61,7 @@ namespace CysaRio.AlmeLio.Persistence
             var key = ServiceLocator.Instance().GetService<ISettingPersistence>().GetSetting<string>("Quote.Ekey");
             if (string.IsNullOrEmpty(key))
             {
-                key = "YOUR_ENCRYPTION_KEY";
+                throw new PersistenceException("The Quote.Ekey setting is missing");
             }
             return key;
         }

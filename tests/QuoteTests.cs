@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CysaRio.AlmeLio.Entities;
 using CysaRio.Framework;
 using CysaRio.Framework.Entities;
 using CysaRio.Framework.Providers;
@@ -148,6 +149,27 @@ namespace CysaRio.AlmeLio.Tests
             var stored = (string)Portal.Locator.GetService<IQuoteDataProvder>().SelectInsuredsByQuoteId(quote.QuoteId, false).Rows[0]["TaxId"];
             Assert.DoesNotContain("45-6789", stored);
             Assert.Equal("123-45-6789", Return(quote.QuoteId).Insureds[0].TaxId);
+        }
+
+        [Fact]
+        public void OnlyAFlagThatCannotBeApprovedIsAHardStop()
+        {
+            var approvable = new UnderwritingFlag();
+            var blocking = new UnderwritingFlag();
+            approvable.Initialize("Prior claims", 1, 1, true);
+            blocking.Initialize("No license", 1, 1, false);
+            Assert.Equal((false, true), (approvable.HardStop, blocking.HardStop));
+        }
+
+        [Fact]
+        public void AddressesWithoutASecondLineOrCountyCompare()
+        {
+            var occupation = new Occupation { Address1 = "1 Main St", City = "Austin", State = "TX", PostalCode = "78701" };
+            var same = new Occupation { Address1 = "1 Main St", City = "Austin", State = "TX", PostalCode = "78701" };
+            var interest = new AdditionalInterest { Address1 = "1 Main St", City = "Austin", State = "TX" };
+            Assert.True(occupation.SameAddress(same) && interest.SameAddress(same));
+            same.City = "Dallas";
+            Assert.False(occupation.SameAddress(same) || interest.SameAddress(same));
         }
 
         [Fact]

@@ -26,16 +26,16 @@ namespace CysaRio.AlmeLio.Entities
 
         public virtual bool SameAddress(IAddressable address2)
         {
-            if (!this.Address1.Equals(address2.Address1))
+            if (!string.Equals(this.Address1, address2.Address1))
                 return false;
 
-            if (!this.City.Equals(address2.City))
+            if (!string.Equals(this.City, address2.City))
                 return false;
 
-            if (!this.County.Equals(address2.County))
+            if (!string.Equals(this.County, address2.County))
                 return false;
 
-            if (!this.State.Equals(address2.State))
+            if (!string.Equals(this.State, address2.State))
                 return false;
 
             return true;

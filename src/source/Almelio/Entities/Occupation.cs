@@ -26,12 +26,12 @@ namespace CysaRio.AlmeLio.Entities
 
         public bool SameAddress(IAddressable address2)
         {
-            return Address1.Equals(address2.Address1) && 
-                   Address2.Equals(address2.Address2) && 
-                   City.Equals(address2.City) && 
-                   County.Equals(address2.County) && 
-                   State.Equals(address2.State) && 
-                   PostalCode.Equals(address2.PostalCode);
+            return string.Equals(Address1, address2.Address1) && 
+                   string.Equals(Address2, address2.Address2) && 
+                   string.Equals(City, address2.City) && 
+                   string.Equals(County, address2.County) && 
+                   string.Equals(State, address2.State) && 
+                   string.Equals(PostalCode, address2.PostalCode);
 
         }
     }

@@ -25,7 +25,7 @@ namespace CysaRio.AlmeLio.Entities
             FlagDescription = description;
             FlagScopeId = scopeId;
             FlagReference = reference;
-            HardStop = approvable;
+            HardStop = !approvable;
         }
     }
 }

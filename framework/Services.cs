@@ -97,7 +97,7 @@ namespace CysaRio.Framework.Services
         List<dynamic> GetProgramVersions();
         List<dynamic> GetPrograms();
         object GetQuoteScope(int scopeId);
-        object GetRegion(int regiondId);
+        object GetRegion(int regionId);
         List<dynamic> GetRegions();
         dynamic GetReportSource(int id);
         dynamic GetReportSource(string code);

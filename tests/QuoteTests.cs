@@ -135,7 +135,7 @@ namespace CysaRio.AlmeLio.Tests
 
             Assert.ThrowsAny<Exception>(() => Save(quote)); // a report without its order date does not fit SQL Server's datetime
 
-            var layer = Portal.Locator.GetService<IQuoteDataProvder>();
+            var layer = Portal.Locator.GetService<IQuoteDataProvider>();
             Assert.True(quote.QuoteId > 0);
             Assert.Null(layer.SelectQuoteById(quote.QuoteId));
             Assert.Null(layer.SelectInsuredsByQuoteId(quote.QuoteId, true));
@@ -146,7 +146,7 @@ namespace CysaRio.AlmeLio.Tests
         {
             var quote = Save(NewQuote("Tax"));
 
-            var stored = (string)Portal.Locator.GetService<IQuoteDataProvder>().SelectInsuredsByQuoteId(quote.QuoteId, false).Rows[0]["TaxId"];
+            var stored = (string)Portal.Locator.GetService<IQuoteDataProvider>().SelectInsuredsByQuoteId(quote.QuoteId, false).Rows[0]["TaxId"];
             Assert.DoesNotContain("45-6789", stored);
             Assert.Equal("123-45-6789", Return(quote.QuoteId).Insureds[0].TaxId);
         }

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace CysaRio.Framework.Providers
 {
-    public interface IQuoteDataProvder
+    public interface IQuoteDataProvider
     {
         void BeginTransaction();
         void CommitTransaction();
@@ -12,7 +12,7 @@ namespace CysaRio.Framework.Providers
         int InsertAdditionalDriver(int QuoteId, string FirstName, string LastName, string Action, string Match, bool IsDeleted, DateTime? DateOfBirth);
         int InsertAdditionalDriverViolation(int DriverId, int SourceId, DateTime IncidentDate, DateTime? ConvictionDate, bool IsDeleted,int ViolationListId);
         int InsertAdditionalInterest(int vehicleId, int listId, string address1, string address2, string city, string county, string state, string postalCode, int interestTypeId, bool isDeleted, string Uuid, string name, string zipFour, int diamondId);
-        int InsertClaim(int quoteId, string uuid, string carrierId, string claimAssociation, int claimSequenceNumber, string claimNumber, string CLUEFileNumber, string atFaultIndicator, bool driverChallengeable, bool faultChallenageable, bool chargeable, DateTime lossDate, bool isSubject, bool violationAssigned, int sourceId, string vehicleMake, string vehicleModel, string vehicleVIN, int policyHolderNumber, int operatorNumber, bool isDeleted);
+        int InsertClaim(int quoteId, string uuid, string carrierId, string claimAssociation, int claimSequenceNumber, string claimNumber, string CLUEFileNumber, string atFaultIndicator, bool driverChallengeable, bool faultChallengeable, bool chargeable, DateTime lossDate, bool isSubject, bool violationAssigned, int sourceId, string vehicleMake, string vehicleModel, string vehicleVIN, int policyHolderNumber, int operatorNumber, bool isDeleted);
         int InsertClaimPayment(int claimId, decimal amountPaid, string disposition, string claimType, bool isDeleted, string uuid);
         int InsertClaimant(int claimId, string uuid, int driverNumber, string driverAction, string title, string firstName, string middleName, string lastName, string suffix, DateTime dateOfBirth, string gender, string licenseNumber, string licenseState, bool isDeleted, string taxId);
         int InsertCoverage(int quoteId, int coverageCodeId, int coverageScopeId, int coverageLimitId, int coverageReference, string coverageOptions, decimal premium, string calculation, bool isDeleted, decimal premiumChange, decimal initialPremium);
@@ -22,10 +22,10 @@ namespace CysaRio.Framework.Providers
         int InsertEFTAccount(int quoteId, string nameOnAccount, string accountNumber, string routingNumber, string token, string last4, string expirationdate, string cardtype);
         int InsertExistingDamages(int VehicleId, int DamageEstimate, string DamageDescription, bool IsDeleted);
         int InsertFee(int installmentId, bool isDeleted, string description, decimal value);
-        int InsertInstallment(int paymentPlanId, int number, DateTime dueData, decimal chargedPremium, decimal paid, bool isDeleted);
+        int InsertInstallment(int paymentPlanId, int number, DateTime dueDate, decimal chargedPremium, decimal paid, bool isDeleted);
         int InsertInsured(int quoteId, string firstName, string middleName, string lastName, string suffix, string cellPhone, string homePhone, string workPhone, string workExtension, string email, int customerId, int mailingAddress, int insuredTypeId, bool isDeleted, string uuid, string taxId);
         int InsertLicense(int driverId, int licenseTypeId, string licenseNumber, string licenseState, int licenseStatusId, int MVRStatusId, string verifiedHash, DateTime? dateLicensed, DateTime? intDateLicensed, bool isDeleted, int monthsLicensed, int monthsLicensedInternationally);
-        int InsertLocation(int locationNumber, int quoteId, string address1, string address2, string City, string county, string state, string postalCode, bool isDeleted, string verifiedHash, double longitude, double latitude, string geoCodeHash, string uuid, bool verificationOverride, string zipFour);
+        int InsertLocation(int locationNumber, int quoteId, string address1, string address2, string city, string county, string state, string postalCode, bool isDeleted, string verifiedHash, double longitude, double latitude, string geoCodeHash, string uuid, bool verificationOverride, string zipFour);
         int InsertModifier(int quoteId, int modifierTypeId, int modifierScopeId, int modifierReference, bool isDeleted);
         int InsertOccupation(int driverId, int categoryId, int subcategoryId, string employerName, string address1, string address2, string city, string country, string postalCode, string state, bool isDeleted, string zipFour);
         int InsertPaymentPlan(int quoteId, int paymentPlanListId, decimal downPaymentAmount, decimal monthlyPayment, int numberOfPayments, decimal totalPremium, decimal totalFees, bool isDeleted, bool isEft, int downPaymentId, string PlanDescription);
@@ -80,22 +80,22 @@ namespace CysaRio.Framework.Providers
         void UpdateAdditionalDriver(int DriverId, int QuoteId, string FirstName, string LastName, string Action, string Match, bool IsDeleted, DateTime? DateOfBirth);
         void UpdateAdditionalDriverViolation(int ViolationId, int DriverId, int SourceId, DateTime IncidentDate, DateTime? ConvictionDate, bool IsDeleted, int ViolationListId);
         void UpdateAdditionalInterest(int additionalInterestId, int vehicleId, int listId, string address1, string address2, string city, string county, string state, string postalCode, int interestTypeId, bool isDeleted, string Uuid, string name, string zipFour, int diamondId);
-        void UpdateClaim(int claimId, int quoteId, string uuid, string carrierId, string claimAssociation, int claimSequenceNumber, string claimNumber, string CLUEFileNumber, string atFaultIndicator, bool driverChallengeable, bool faultChallenageable, bool chargeable, DateTime lossDate, bool isSubject, bool violationAssigned, int sourceId, string vehicleMake, string vehicleModel, string vehicleVIN, int policyHolderNumber, int operatorNumber, bool isDeleted);
+        void UpdateClaim(int claimId, int quoteId, string uuid, string carrierId, string claimAssociation, int claimSequenceNumber, string claimNumber, string CLUEFileNumber, string atFaultIndicator, bool driverChallengeable, bool faultChallengeable, bool chargeable, DateTime lossDate, bool isSubject, bool violationAssigned, int sourceId, string vehicleMake, string vehicleModel, string vehicleVIN, int policyHolderNumber, int operatorNumber, bool isDeleted);
         void UpdateClaimPayment(int claimPaymentId, int claimId, decimal amountPaid, string disposition, string claimType, bool isDeleted, string uuid);
         void UpdateClaimant(int claimantId, int claimId, string uuid, int driverNumber, string driverAction, string title, string firstName, string middleName, string lastName, string suffix, DateTime dateOfBirth, string gender, string licenseNumber, string licenseState, bool isDeleted, string taxId);
         void UpdateCoverage(int coverageId, int quoteId, int coverageCodeId, int coverageScopeId, int coverageLimitId, int coverageReference, string coverageOptions, decimal premium, string calculation, bool isDeleted, decimal premiumChange, decimal initialPremium);
         void UpdateCustomEquipment(int customEquipmentId, int vehicleId, string itemDescription, decimal itemValue, bool isDeleted, string Uuid);
-        void UpdateDriver(int driverId, int quoteId, int driverNumber, string firstName, string middleName, string lastName, string suffix, DateTime dateOfBirth, string gender, int maritalStatusId, int relationshipId, bool isExcluded, bool isDeleted, string Uuid, int occupationalStatusId, bool SR22Requestd, string taxId, int usExperience, int intlExperience, int MVRStatusId, bool isDistantStudent, bool isGoodDriver, bool isGoodStudent, bool isTrainingCredit, DateTime trainingCompletionDate, string EmployerName, string EmployerAddress, string EmployerCity, string EmployerState, string EmployerPostalCode, DateTime MatureDriverCourseCertificate);
+        void UpdateDriver(int driverId, int quoteId, int driverNumber, string firstName, string middleName, string lastName, string suffix, DateTime dateOfBirth, string gender, int maritalStatusId, int relationshipId, bool isExcluded, bool isDeleted, string Uuid, int occupationalStatusId, bool SR22Requested, string taxId, int usExperience, int intlExperience, int MVRStatusId, bool isDistantStudent, bool isGoodDriver, bool isGoodStudent, bool isTrainingCredit, DateTime trainingCompletionDate, string EmployerName, string EmployerAddress, string EmployerCity, string EmployerState, string EmployerPostalCode, DateTime MatureDriverCourseCertificate);
         void UpdateDriverMetaData(int metaDataId, int driverId, bool isDeleted, string dataName, string dataValue);
         void UpdateEFTAccount(int bankAccountId, int quoteId, string nameOnAccount, string accountNumber, string routingNumber, string token, string last4, string expirationdate, string cardtype);
         void UpdateExistingDamage(int ExistingDamageId, int VehicleId, int DamageEstimate, string DamageDescription, bool IsDeleted);
         void UpdateFee(int feeId, int installmentId, bool isDeleted, string description, decimal value);
-        void UpdateInstallment(int installmentId, int paymentPlanId, int number, DateTime dueData, decimal chargedPremium, decimal paid, bool isDeleted);
+        void UpdateInstallment(int installmentId, int paymentPlanId, int number, DateTime dueDate, decimal chargedPremium, decimal paid, bool isDeleted);
         void UpdateInsured(int insuredId, int quoteId, string firstName, string middleName, string lastName, string suffix, string cellPhone, string homePhone, string workPhone, string workExtension, string email, int customerId, int mailingAddress, int insuredTypeId, bool isDeleted, string uuid, string taxId);
         void UpdateLicense(int licenseId, int driverId, int licenseTypeId, string licenseNumber, string licenseState, int licenseStatusId, int MVRStatusId, string verifiedHash, DateTime? dateLicensed, DateTime? intDateLicensed, bool isDeleted, int monthsLicensed, int monthsLicensedInternationally);
         void UpdateLocation(int locationId, int locationNumber, int quoteId, string address1, string address2, string city, string county, string state, string postalCode, bool isDeleted, string verifiedHash, double longitude, double latitude, string geoCodeHash, string uuid, bool verificationOverride, string zipFour);
         void UpdateModifier(int modifierId, int quoteId, int modifierTypeId, int modifierScopeId, int modifierReference, bool isDeleted);
-        void UpdateOccuation(int occupationId, int driverId, int categoryId, int subcategoryId, string employerName, string address1, string address2, string city, string country, string postalCode, string state, bool isDeleted, string zipFour);
+        void UpdateOccupation(int occupationId, int driverId, int categoryId, int subcategoryId, string employerName, string address1, string address2, string city, string country, string postalCode, string state, bool isDeleted, string zipFour);
         void UpdatePaymentPlan(int paymentPlanId, int quoteId, int paymentPlanListId, decimal downPaymentAmount, decimal monthlyPayment, int numberOfPayments, decimal totalPremium, decimal totalFees, bool isDeleted, bool isEft, int downPaymentId, string PlanDescription);
         void UpdatePolicyAttachments(int AttachmentId, int QuoteId, string FileName, long FileSize, string Url, bool IsDeleted);
         void UpdatePolicyDocuments(int DocumentId, int QuoteId, string Name, string PrintStatus, string Language, bool IsViewed, bool IsElectronicDocumentDisplay, string BusinessPurpose, bool isDeleted, DateTime createdDate, int DiamondPolicyId, int DiamondPolicyImageNumber, string DiamondFormNumber);
@@ -143,7 +143,7 @@ namespace CysaRio.Framework.Providers
         string GetSetting(string key);
     }
 
-    public interface ILookupDataProvder
+    public interface ILookupDataProvider
     {
         DataTable GetAdditionalInterestTypes(int programId);
         DataTable GetBodyTypes(int programId);

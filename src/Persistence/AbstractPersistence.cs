@@ -35,9 +35,9 @@ namespace CysaRio.AlmeLio.Persistence
             return item;
         }
 
-        public void ToCache<T>(int identitifer, T item, int minutes = 0)
+        public void ToCache<T>(int identifier, T item, int minutes = 0)
         {
-            ToCache<T>(identitifer.ToString(), item, minutes);
+            ToCache<T>(identifier.ToString(), item, minutes);
         }
 
         public void ToCache<T>(string identifier, T item, int minutes = 0)
@@ -48,14 +48,14 @@ namespace CysaRio.AlmeLio.Persistence
             cache.ToCache<T>(identifier, item, minutes);
         }
 
-        public void Remove(int indentifier)
+        public void Remove(int identifier)
         {
-            Remove(indentifier.ToString());
+            Remove(identifier.ToString());
         }
 
-        public void Remove(string indentifier)
+        public void Remove(string identifier)
         {
-            if (cache.CacheExists(indentifier)) cache.ClearCache(indentifier);
+            if (cache.CacheExists(identifier)) cache.ClearCache(identifier);
         }
 
     }

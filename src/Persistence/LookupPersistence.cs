@@ -12,7 +12,7 @@ namespace CysaRio.AlmeLio.Persistence
     public class LookupPersistence : AbstractPersistence, ILookupPersistence
     {
         private IServiceLocator _locator = null;
-        private ILookupDataProvder _layer = null;
+        private ILookupDataProvider _layer = null;
         public override string CacheKey
         {
             get
@@ -122,13 +122,13 @@ namespace CysaRio.AlmeLio.Persistence
 
         private static readonly int defaultProgramId = 0;
 
-        public ILookupDataProvder Layer
+        public ILookupDataProvider Layer
         {
             get
             {
                 if (_layer == null)
                 {
-                    _layer = Locator.GetService<ILookupDataProvder>();
+                    _layer = Locator.GetService<ILookupDataProvider>();
                 }
                 return _layer;
             }

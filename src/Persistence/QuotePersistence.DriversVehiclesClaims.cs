@@ -56,7 +56,7 @@ namespace CysaRio.AlmeLio.Persistence
         public virtual void SaveOccupation(IOccupation o)
         {
             if (o.OccupationId == 0) o.OccupationId = Layer.InsertOccupation(o.DriverId, o.CategoryId, o.SubCategoryId, o.EmployerName, o.Address1, o.Address2, o.City, o.County, o.PostalCode, o.State, o.IsDeleted, o.ZipFour);
-            else Layer.UpdateOccuation(o.OccupationId, o.DriverId, o.CategoryId, o.SubCategoryId, o.EmployerName, o.Address1, o.Address2, o.City, o.County, o.PostalCode, o.State, o.IsDeleted, o.ZipFour);
+            else Layer.UpdateOccupation(o.OccupationId, o.DriverId, o.CategoryId, o.SubCategoryId, o.EmployerName, o.Address1, o.Address2, o.City, o.County, o.PostalCode, o.State, o.IsDeleted, o.ZipFour);
         }
 
         public virtual void SaveDriverMetaData(IMetaData m)
@@ -74,7 +74,7 @@ namespace CysaRio.AlmeLio.Persistence
             v.CustomEquipment?.ForEach(X => { X.VehicleId = v.VehicleId; SaveCustomEquipment(X); });
             v.Coverages?.ForEach(X => { X.VehicleId = v.VehicleId; SaveVehicleCoverage(X); });
             v.MetaData?.ForEach(X => { X.ParentId = v.VehicleId; SaveVehicleMetaData(X); });
-            v.Symbols?.ForEach(X => { X.VehicleId = v.VehicleId; SaveVehcleSymbol(X); });
+            v.Symbols?.ForEach(X => { X.VehicleId = v.VehicleId; SaveVehicleSymbol(X); });
             v.ExistingDamages?.ForEach(X => { X.VehicleId = v.VehicleId; SaveExistingDamage(X); });
         }
 

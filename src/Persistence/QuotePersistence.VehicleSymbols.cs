@@ -73,7 +73,7 @@ namespace CysaRio.AlmeLio.Persistence
             Layer.UpdateVehicleSymbol(symbol.VehicleSymbolId, (int)symbol.VehicleSymbolTypeId , symbol.VehicleId, symbol.Value, symbol.IsDeleted);
         }
 
-        public void SaveVehcleSymbol(IVehicleSymbol symbol)
+        public void SaveVehicleSymbol(IVehicleSymbol symbol)
         {
             if (0 == symbol.VehicleSymbolId)
             {

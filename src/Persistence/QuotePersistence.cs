@@ -11,17 +11,17 @@ namespace CysaRio.AlmeLio.Persistence
 {
     public partial class QuotePersistence : AbstractPersistence, IQuotePersistence
     {
-        protected IQuoteDataProvder _layer;
+        protected IQuoteDataProvider _layer;
 
         public override string CacheKey => "943DF69F-D1CA-4C9C-A1A6-974473FA37B9";
 
         public override int Minutes => 15;
 
-        public virtual IQuoteDataProvder Layer
+        public virtual IQuoteDataProvider Layer
         {
             get
             {
-                if (_layer == null) _layer = Locator.GetService<IQuoteDataProvder>();
+                if (_layer == null) _layer = Locator.GetService<IQuoteDataProvider>();
                 return _layer;
             }
         }

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace CysaRio.AlmeLio.Providers
 {
-    public class LookupDataProvider : SqlDataHelper, ILookupDataProvder
+    public class LookupDataProvider : SqlDataHelper, ILookupDataProvider
     {
         public LookupDataProvider()
             : base()

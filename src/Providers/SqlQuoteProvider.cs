@@ -8,7 +8,7 @@ using System.Data.SqlTypes;
 
 namespace CysaRio.AlmeLio.Providers
 {
-    public class SqlQuoteProvider : SqlDataHelper, IQuoteDataProvder, IQuoteSeeker
+    public class SqlQuoteProvider : SqlDataHelper, IQuoteDataProvider, IQuoteSeeker
     {
         public SqlQuoteProvider()
             : base()
@@ -197,7 +197,7 @@ namespace CysaRio.AlmeLio.Providers
             , string CLUEFileNumber
             , string atFaultIndicator
             , bool driverChallengeable
-            , bool faultChallenageable
+            , bool faultChallengeable
             , bool chargeable
             , DateTime lossDate
             , bool isSubject
@@ -221,7 +221,7 @@ namespace CysaRio.AlmeLio.Providers
                 AddParameter(sqlCommand, "@CLUEFileNumber", SqlDbType.VarChar, CLUEFileNumber);
                 AddParameter(sqlCommand, "@AtFaultIndicator", SqlDbType.VarChar, atFaultIndicator);
                 AddParameter(sqlCommand, "@DriverChallengeable", SqlDbType.Bit, driverChallengeable);
-                AddParameter(sqlCommand, "@FaultChallenageable", SqlDbType.Bit, faultChallenageable);
+                AddParameter(sqlCommand, "@FaultChallenageable", SqlDbType.Bit, faultChallengeable);
                 AddParameter(sqlCommand, "@Chargeable", SqlDbType.Bit, chargeable);
                 AddParameter(sqlCommand, "@LossDate", SqlDbType.DateTime, lossDate);
                 AddParameter(sqlCommand, "@IsSubject", SqlDbType.Bit, isSubject);
@@ -260,7 +260,7 @@ namespace CysaRio.AlmeLio.Providers
             , string CLUEFileNumber
             , string atFaultIndicator
             , bool driverChallengeable
-            , bool faultChallenageable
+            , bool faultChallengeable
             , bool chargeable
             , DateTime lossDate
             , bool isSubject
@@ -285,7 +285,7 @@ namespace CysaRio.AlmeLio.Providers
                 AddParameter(sqlCommand, "@CLUEFileNumber", SqlDbType.VarChar, CLUEFileNumber);
                 AddParameter(sqlCommand, "@AtFaultIndicator", SqlDbType.VarChar, atFaultIndicator);
                 AddParameter(sqlCommand, "@DriverChallengeable", SqlDbType.Bit, driverChallengeable);
-                AddParameter(sqlCommand, "@FaultChallenageable", SqlDbType.Bit, faultChallenageable);
+                AddParameter(sqlCommand, "@FaultChallenageable", SqlDbType.Bit, faultChallengeable);
                 AddParameter(sqlCommand, "@Chargeable", SqlDbType.Bit, chargeable);
                 AddParameter(sqlCommand, "@LossDate", SqlDbType.DateTime, lossDate);
                 AddParameter(sqlCommand, "@IsSubject", SqlDbType.Bit, isSubject);
@@ -519,7 +519,7 @@ namespace CysaRio.AlmeLio.Providers
             , bool isDeleted
             , string Uuid
             , int occupationalStatusId
-            , bool SR22Requestd
+            , bool SR22Requested
             , string taxId
             , int usExperience
             , int intlExperience
@@ -556,7 +556,7 @@ namespace CysaRio.AlmeLio.Providers
                 AddParameter(sqlCommand, "@IsDeleted", SqlDbType.Bit, isDeleted);
                 AddParameter(sqlCommand, "@Uuid", SqlDbType.VarChar, Uuid);
                 AddParameter(sqlCommand, "@OccupationalStatusId", SqlDbType.Int, occupationalStatusId);
-                AddParameter(sqlCommand, "@SR22Requested", SqlDbType.BigInt, SR22Requestd);
+                AddParameter(sqlCommand, "@SR22Requested", SqlDbType.BigInt, SR22Requested);
                 AddParameter(sqlCommand, "@TaxId", SqlDbType.VarChar, taxId);
                 AddParameter(sqlCommand, "@USExperience", SqlDbType.Int, usExperience);
                 AddParameter(sqlCommand, "@IntlExperience", SqlDbType.Int, intlExperience);
@@ -1033,7 +1033,7 @@ namespace CysaRio.AlmeLio.Providers
             , int quoteId
             , string address1
             , string address2
-            , string City
+            , string city
             , string county
             , string state
             , string postalCode
@@ -1052,7 +1052,7 @@ namespace CysaRio.AlmeLio.Providers
                 AddParameter(sqlCommand, "@QuoteId", SqlDbType.Int, quoteId);
                 AddParameter(sqlCommand, "@Address1", SqlDbType.VarChar, address1);
                 AddParameter(sqlCommand, "@Address2", SqlDbType.VarChar, address2);
-                AddParameter(sqlCommand, "@City", SqlDbType.VarChar, City);
+                AddParameter(sqlCommand, "@City", SqlDbType.VarChar, city);
                 AddParameter(sqlCommand, "@County", SqlDbType.VarChar, county);
                 AddParameter(sqlCommand, "@State", SqlDbType.VarChar, state);
                 AddParameter(sqlCommand, "@PostalCode", SqlDbType.VarChar, postalCode);
@@ -1205,7 +1205,7 @@ namespace CysaRio.AlmeLio.Providers
             }
         }
 
-        public virtual void UpdateOccuation(int occupationId
+        public virtual void UpdateOccupation(int occupationId
             , int driverId
             , int categoryId
             , int subcategoryId
@@ -1312,16 +1312,16 @@ namespace CysaRio.AlmeLio.Providers
         }
 
 
-        public virtual int InsertInstallment(int paymentPlanId, int number, DateTime dueData, decimal chargedPremium, decimal paid, bool isDeleted)
+        public virtual int InsertInstallment(int paymentPlanId, int number, DateTime dueDate, decimal chargedPremium, decimal paid, bool isDeleted)
         {
             var dateMin = new DateTime(2000, 1, 1);
             using (var sqlCommand = NewSproc("Portal.InsertInstallment"))
             {
                 AddParameter(sqlCommand, "@PaymentPlanId", SqlDbType.Int, paymentPlanId);
                 AddParameter(sqlCommand, "@Number", SqlDbType.Int, number);
-                if (dueData > dateMin)
+                if (dueDate > dateMin)
                 {
-                    AddParameter(sqlCommand, "@DueDate", SqlDbType.Date, dueData);
+                    AddParameter(sqlCommand, "@DueDate", SqlDbType.Date, dueDate);
                 }
                 AddParameter(sqlCommand, "@ChargedPremium", SqlDbType.Decimal, chargedPremium);
                 AddParameter(sqlCommand, "@Paid", SqlDbType.Decimal, paid);
@@ -1331,14 +1331,14 @@ namespace CysaRio.AlmeLio.Providers
             }
         }
 
-        public virtual void UpdateInstallment(int installmentId, int paymentPlanId, int number, DateTime dueData, decimal chargedPremium, decimal paid, bool isDeleted)
+        public virtual void UpdateInstallment(int installmentId, int paymentPlanId, int number, DateTime dueDate, decimal chargedPremium, decimal paid, bool isDeleted)
         {
             using (var sqlCommand = NewSproc("Portal.UpdateInstallment"))
             {
                 AddParameter(sqlCommand, "@InstallmentId", SqlDbType.Int, installmentId);
                 AddParameter(sqlCommand, "@PaymentPlanId", SqlDbType.Int, paymentPlanId);
                 AddParameter(sqlCommand, "@Number", SqlDbType.Int, number);
-                AddParameter(sqlCommand, "@DueDate", SqlDbType.Date, dueData);
+                AddParameter(sqlCommand, "@DueDate", SqlDbType.Date, dueDate);
                 AddParameter(sqlCommand, "@ChargedPremium", SqlDbType.Decimal, chargedPremium);
                 AddParameter(sqlCommand, "@Paid", SqlDbType.Decimal, paid);
                 AddParameter(sqlCommand, "@IsDeleted", SqlDbType.Bit, isDeleted);

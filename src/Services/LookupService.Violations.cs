@@ -58,9 +58,9 @@ namespace CysaRio.AlmeLio.Services
             return this.persistence.GetISOBodyStyleMappings();
         }
 
-        public object GetRegion(int regiondId)
+        public object GetRegion(int regionId)
         {
-            return (from X in (List<dynamic>)this.persistence.GetRegions() where X.RegionId == regiondId select X).FirstOrDefault();
+            return (from X in (List<dynamic>)this.persistence.GetRegions() where X.RegionId == regionId select X).FirstOrDefault();
         }
 
         public List<dynamic> GetRegions()

@@ -17,11 +17,6 @@ namespace CysaRio.Helpers
             return item;
         }
 
-        public static dynamic AsDynamic<T>(this T row) where T : DataRow
-        {
-            return AsDynamic((DataRow)row);
-        }
-
         public static bool IsNullOrMissing(this DataRow row, string column)
         {
             return !row.Table.Columns.Contains(column) || row.IsNull(column);

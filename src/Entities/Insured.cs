@@ -39,9 +39,7 @@ namespace CysaRio.AlmeLio.Entities
         {
             if (DateOfBirth == DateTime.MinValue) { return TimeSpan.Zero; }
 
-            var age = (atDay ?? DateTime.Today).Subtract(DateOfBirth);
-
-            return age;
+            return (atDay ?? DateTime.Today).Subtract(DateOfBirth);
         }
     }
 }

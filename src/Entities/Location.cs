@@ -34,11 +34,10 @@ namespace CysaRio.AlmeLio.Entities
 
         public virtual bool SameAddress(IAddressable address2)
         {
-            var @this = this;
-            if (!@this.Address1.Equals(address2.Address1, StringComparison.CurrentCultureIgnoreCase)) { return false; }
-            if (!@this.City.Equals(address2.City, StringComparison.CurrentCultureIgnoreCase)) { return false; }
-            if (!@this.State.Equals(address2.State, StringComparison.CurrentCultureIgnoreCase)) { return false; }
-            if (!@this.PostalCode.Equals(address2.PostalCode)) { return false; }
+            if (!this.Address1.Equals(address2.Address1, StringComparison.CurrentCultureIgnoreCase)) { return false; }
+            if (!this.City.Equals(address2.City, StringComparison.CurrentCultureIgnoreCase)) { return false; }
+            if (!this.State.Equals(address2.State, StringComparison.CurrentCultureIgnoreCase)) { return false; }
+            if (!this.PostalCode.Equals(address2.PostalCode)) { return false; }
             return true;
         }
     }

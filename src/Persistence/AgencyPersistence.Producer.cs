@@ -10,72 +10,72 @@ namespace CysaRio.AlmeLio.Persistence
         protected virtual IProducer BuildProducer(DataRow row)
         {
             dynamic dataRow = row.AsDynamic();
-            var agency = Locator.GetService<IProducer>();
+            var producer = Locator.GetService<IProducer>();
 
             if (!row.IsNullOrMissing("AgencyId"))
-                agency.AgencyId = dataRow.AgencyId;
+                producer.AgencyId = dataRow.AgencyId;
 
             if (!row.IsNullOrMissing("ProducerId"))
-                agency.ProducerId = dataRow.ProducerId;
+                producer.ProducerId = dataRow.ProducerId;
 
             if (!row.IsNullOrMissing("OfficeId"))
-                agency.OfficeId = dataRow.OfficeId;
+                producer.OfficeId = dataRow.OfficeId;
 
             if (!row.IsNullOrMissing("AuthorityProfileId"))
-                agency.AuthorityProfileId = dataRow.AuthorityProfileId;
+                producer.AuthorityProfileId = dataRow.AuthorityProfileId;
 
             if (!row.IsNullOrMissing("ProducerCode"))
-                agency.ProducerCode = dataRow.ProducerCode;
+                producer.ProducerCode = dataRow.ProducerCode;
 
             if (!row.IsNullOrMissing("CellPhone"))
-                agency.CellPhone = dataRow.CellPhone;
+                producer.CellPhone = dataRow.CellPhone;
 
             if (!row.IsNullOrMissing("OfficePhone"))
-                agency.OfficePhone = dataRow.OfficePhone;
+                producer.OfficePhone = dataRow.OfficePhone;
 
             if (!row.IsNullOrMissing("Email"))
-                agency.Email = dataRow.Email;
+                producer.Email = dataRow.Email;
 
             if (!row.IsNullOrMissing("IsEnabled"))
-                agency.IsEnabled = dataRow.IsEnabled;
+                producer.IsEnabled = dataRow.IsEnabled;
 
             if (!row.IsNullOrMissing("DateAdded"))
-                agency.DateAdded = dataRow.DateAdded;
+                producer.DateAdded = dataRow.DateAdded;
 
             if (!row.IsNullOrMissing("LastModified"))
-                agency.LastModified = dataRow.LastModified;
+                producer.LastModified = dataRow.LastModified;
 
             if (!row.IsNullOrMissing("IsDeleted"))
-                agency.IsDeleted = dataRow.IsDeleted;
+                producer.IsDeleted = dataRow.IsDeleted;
 
             if (!row.IsNullOrMissing("Login"))
-                agency.Login = dataRow.Login;
+                producer.Login = dataRow.Login;
 
             if (!row.IsNullOrMissing("Password"))
-                agency.Password = Decrypt(dataRow.Password);
+                producer.Password = Decrypt(dataRow.Password);
 
             if (!row.IsNullOrMissing("StatusId"))
-                agency.StatusId = dataRow.StatusId;
+                producer.StatusId = dataRow.StatusId;
 
             if (!row.IsNullOrMissing("FirstName"))
-                agency.FirstName = dataRow.FirstName;
+                producer.FirstName = dataRow.FirstName;
 
             if (!row.IsNullOrMissing("LastName"))
-                agency.LastName = dataRow.LastName;
+                producer.LastName = dataRow.LastName;
 
             if (!row.IsNullOrMissing("Uuid"))
-                agency.Uuid = dataRow.Uuid;
+                producer.Uuid = dataRow.Uuid;
 
             if (!row.IsNullOrMissing("DisplayName"))
-                agency.DisplayName = dataRow.DisplayName;
+                producer.DisplayName = dataRow.DisplayName;
 
             if (!row.IsNullOrMissing("InheritAgencyCode"))
-                agency.InheritAgencyCode = dataRow.InheritAgencyCode;
+                producer.InheritAgencyCode = dataRow.InheritAgencyCode;
 
             if (!row.IsNullOrMissing("IsDefault"))
-                agency.IsDefault = row.Field<bool>("IsDefault");
+                producer.IsDefault = row.Field<bool>("IsDefault");
 
-            return agency;
+            return producer;
         }
     }
 }

@@ -44,10 +44,10 @@ namespace CysaRio.AlmeLio.Persistence
                     else
                         UpdateAgency(agency);
 
-                    foreach (var d in agency.Offices ?? new List<IAgencyOffice>())
+                    foreach (var office in agency.Offices ?? new List<IAgencyOffice>())
                     {
-                        d.AgencyId = agency.AgencyId;
-                        SaveAgencyOffice(d);
+                        office.AgencyId = agency.AgencyId;
+                        SaveAgencyOffice(office);
                     }
                     provider.CommitTransaction();
                 }
@@ -150,11 +150,11 @@ namespace CysaRio.AlmeLio.Persistence
             else
                 UpdateAgencyOffice(office);
 
-            foreach (var x in office.Producers ?? new List<IProducer>())
+            foreach (var producer in office.Producers ?? new List<IProducer>())
             {
-                x.AgencyId = office.AgencyId;
-                x.OfficeId = office.OfficeId;
-                SaveProducer(x);
+                producer.AgencyId = office.AgencyId;
+                producer.OfficeId = office.OfficeId;
+                SaveProducer(producer);
             }
         }
 

@@ -74,14 +74,14 @@ namespace CysaRio.AlmeLio.Persistence
         /// </summary>
         protected virtual IESignature BuildESignature(DataRow row)
         {
-            dynamic staticValue = row.AsDynamic();
+            dynamic r = row.AsDynamic();
             IESignature returnValue = Locator.GetService<IESignature>();
-            if (!row.IsNullOrMissing("ESignatureId")) returnValue.ESignatureId = staticValue.ESignatureId;
-            if (!row.IsNullOrMissing("QuoteId")) returnValue.QuoteId = staticValue.QuoteId;
-            if (!row.IsNullOrMissing("Key")) returnValue.Key = staticValue.Key;
-            if (!row.IsNullOrMissing("Signature")) returnValue.Signature = staticValue.Signature;
-            if (!row.IsNullOrMissing("IPAddress")) returnValue.IPAddress = staticValue.IPAddress;
-            if (!row.IsNullOrMissing("SignedOn")) returnValue.SignedOn = staticValue.SignedOn;
+            if (!row.IsNullOrMissing("ESignatureId")) returnValue.ESignatureId = r.ESignatureId;
+            if (!row.IsNullOrMissing("QuoteId")) returnValue.QuoteId = r.QuoteId;
+            if (!row.IsNullOrMissing("Key")) returnValue.Key = r.Key;
+            if (!row.IsNullOrMissing("Signature")) returnValue.Signature = r.Signature;
+            if (!row.IsNullOrMissing("IPAddress")) returnValue.IPAddress = r.IPAddress;
+            if (!row.IsNullOrMissing("SignedOn")) returnValue.SignedOn = r.SignedOn;
             return returnValue;
         }
     }

@@ -77,8 +77,7 @@ namespace CysaRio.AlmeLio.Persistence
             List<IAdditionalDriver> lst = new List<IAdditionalDriver>();
             foreach (DataRow dr in dt.Rows)
             {
-                var itm = BuildAdditionalDriver(dr);
-                lst.Add(itm);
+                lst.Add(BuildAdditionalDriver(dr));
             }
 
             lst.ForEach(X =>
@@ -126,8 +125,7 @@ namespace CysaRio.AlmeLio.Persistence
             List<IViolation> lst = new List<IViolation>();
             foreach (DataRow dr in dt.Rows)
             {
-                var itm = BuildAdditionalDriverViolation(dr);
-                lst.Add(itm);
+                lst.Add(BuildAdditionalDriverViolation(dr));
             }
 
             return lst;

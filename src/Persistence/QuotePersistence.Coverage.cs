@@ -10,22 +10,22 @@ namespace CysaRio.AlmeLio.Persistence
     {
         public virtual ICoverage BuildCoverage(DataRow row)
         {
-            dynamic obj = row.AsDynamic();
+            dynamic r = row.AsDynamic();
             var item = ServiceLocator.Instance().GetService<ICoverage>();
 
-            if (!row.IsNullOrMissing("QuoteId")) { item.QuoteId = obj.QuoteId; }
-            if (!row.IsNullOrMissing("VehicleId")) { item.VehicleId = obj.VehicleId; }
-            if (!row.IsNullOrMissing("CoverageId")) { item.CoverageId = obj.CoverageId; }
-            if (!row.IsNullOrMissing("CoverageCodeId")) { item.CoverageCodeId = obj.CoverageCodeId; }
-            if (!row.IsNullOrMissing("CoverageLimitId")) { item.CoverageLimitId = obj.CoverageLimitId; }
-            if (!row.IsNullOrMissing("CoverageOptions")) { item.CoverageOptions = obj.CoverageOptions; }
-            if (!row.IsNullOrMissing("Premium")) { item.Premium = obj.Premium; }
-            if (!row.IsNullOrMissing("Calculation")) { item.Calculation = obj.Calculation; }
-            if (!row.IsNullOrMissing("IsDeleted")) { item.IsDeleted = obj.IsDeleted; }
-            if (!row.IsNullOrMissing("LastModified")) { item.LastModified = obj.LastModified; }
-            if (!row.IsNullOrMissing("DateAdded")) { item.DateAdded = obj.DateAdded; }
-            if (!row.IsNullOrMissing("PremiumChange")) { item.PremiumChange = obj.PremiumChange; }
-            if (!row.IsNullOrMissing("InitialPremium")) { item.InitialPremium = obj.InitialPremium; }
+            if (!row.IsNullOrMissing("QuoteId")) { item.QuoteId = r.QuoteId; }
+            if (!row.IsNullOrMissing("VehicleId")) { item.VehicleId = r.VehicleId; }
+            if (!row.IsNullOrMissing("CoverageId")) { item.CoverageId = r.CoverageId; }
+            if (!row.IsNullOrMissing("CoverageCodeId")) { item.CoverageCodeId = r.CoverageCodeId; }
+            if (!row.IsNullOrMissing("CoverageLimitId")) { item.CoverageLimitId = r.CoverageLimitId; }
+            if (!row.IsNullOrMissing("CoverageOptions")) { item.CoverageOptions = r.CoverageOptions; }
+            if (!row.IsNullOrMissing("Premium")) { item.Premium = r.Premium; }
+            if (!row.IsNullOrMissing("Calculation")) { item.Calculation = r.Calculation; }
+            if (!row.IsNullOrMissing("IsDeleted")) { item.IsDeleted = r.IsDeleted; }
+            if (!row.IsNullOrMissing("LastModified")) { item.LastModified = r.LastModified; }
+            if (!row.IsNullOrMissing("DateAdded")) { item.DateAdded = r.DateAdded; }
+            if (!row.IsNullOrMissing("PremiumChange")) { item.PremiumChange = r.PremiumChange; }
+            if (!row.IsNullOrMissing("InitialPremium")) { item.InitialPremium = r.InitialPremium; }
 
             return item;
         }

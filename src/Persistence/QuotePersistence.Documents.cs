@@ -11,42 +11,42 @@ namespace CysaRio.AlmeLio.Persistence
     {
         public virtual IDocument BuildDocuments(DataRow row)
         {
-            dynamic quoteRow = row.AsDynamic();
+            dynamic r = row.AsDynamic();
 
             var document = ServiceLocator.Instance().GetService<IDocument>();
 
             if (!row.IsNullOrMissing("DocumentId"))
-                document.DocumentId = (int)quoteRow.DocumentId;
+                document.DocumentId = (int)r.DocumentId;
 
             if (!row.IsNullOrMissing("QuoteId"))
-                document.QuoteId = (int)quoteRow.QuoteId;
+                document.QuoteId = (int)r.QuoteId;
 
             if (!row.IsNullOrMissing("Name"))
-                document.Name = (string)quoteRow.Name;
+                document.Name = (string)r.Name;
 
             if (!row.IsNullOrMissing("CreatedDate"))
-                document.CreatedDate = (DateTime)quoteRow.CreatedDate;
+                document.CreatedDate = (DateTime)r.CreatedDate;
 
             if (!row.IsNullOrMissing("UuId"))
-                document.UuId = (string)quoteRow.UuId;
+                document.UuId = (string)r.UuId;
 
             if (!row.IsNullOrMissing("PrintStatus"))
-                document.PrintStatus = (string)quoteRow.PrintStatus;
+                document.PrintStatus = (string)r.PrintStatus;
 
             if (!row.IsNullOrMissing("Language"))
-                document.Language = (string)quoteRow.Language;
+                document.Language = (string)r.Language;
 
             if (!row.IsNullOrMissing("IsViewed"))
-                document.IsViewed = (bool)quoteRow.IsViewed;
+                document.IsViewed = (bool)r.IsViewed;
 
             if (!row.IsNullOrMissing("IsElectronicDocumentDisplay"))
-                document.IsElectronicDocumentDisplay = (bool)quoteRow.IsElectronicDocumentDisplay;
+                document.IsElectronicDocumentDisplay = (bool)r.IsElectronicDocumentDisplay;
 
             if (!row.IsNullOrMissing("BusinessPurpose"))
-                document.BusinessPurpose = (string)quoteRow.BusinessPurpose;
+                document.BusinessPurpose = (string)r.BusinessPurpose;
 
             if (!row.IsNullOrMissing("IsDeleted"))
-                document.IsDeleted = (bool)quoteRow.IsDeleted;
+                document.IsDeleted = (bool)r.IsDeleted;
 
             if (!row.IsNullOrMissing("DiamondPolicyId"))
                 document.DiamondPolicyId = row.Field<int>("DiamondPolicyId");

@@ -12,21 +12,21 @@ namespace CysaRio.AlmeLio.Persistence
 		{
 			dynamic dItem = row.AsDynamic();
 
-			IBankAccount obj = ServiceLocator.Instance().GetService<IBankAccount>();
+			IBankAccount account = ServiceLocator.Instance().GetService<IBankAccount>();
 
-			if (!row.IsNullOrMissing("BankAccountId")) obj.BankAccountId = dItem.BankAccountId;
-			if (!row.IsNullOrMissing("QuoteId")) obj.QuoteId = dItem.QuoteId;
-			if (!row.IsNullOrMissing("NameOnAccount")) obj.NameOnAccount = dItem.NameOnAccount;
-			if (!row.IsNullOrMissing("RoutingNumber")) obj.RoutingNumber = dItem.RoutingNumber;
-			if (!row.IsNullOrMissing("AccountNumber")) obj.AccountNumber = dItem.AccountNumber;
-			if (!row.IsNullOrMissing("LastModified")) obj.LastModified = dItem.LastModified;
-			if (!row.IsNullOrMissing("DateAdded")) obj.DateAdded = dItem.DateAdded;
-			if (!row.IsNullOrMissing("Token")) obj.Token = dItem.Token;
-			if (!row.IsNullOrMissing("CCLastFourDigits")) obj.CCLastFourDigits = dItem.CCLastFourDigits;
-			if (!row.IsNullOrMissing("CCExpirationDate")) obj.CCExpirationDate = dItem.CCExpirationDate;
-			if (!row.IsNullOrMissing("CardType")) obj.CardType = dItem.CardType;
+			if (!row.IsNullOrMissing("BankAccountId")) account.BankAccountId = dItem.BankAccountId;
+			if (!row.IsNullOrMissing("QuoteId")) account.QuoteId = dItem.QuoteId;
+			if (!row.IsNullOrMissing("NameOnAccount")) account.NameOnAccount = dItem.NameOnAccount;
+			if (!row.IsNullOrMissing("RoutingNumber")) account.RoutingNumber = dItem.RoutingNumber;
+			if (!row.IsNullOrMissing("AccountNumber")) account.AccountNumber = dItem.AccountNumber;
+			if (!row.IsNullOrMissing("LastModified")) account.LastModified = dItem.LastModified;
+			if (!row.IsNullOrMissing("DateAdded")) account.DateAdded = dItem.DateAdded;
+			if (!row.IsNullOrMissing("Token")) account.Token = dItem.Token;
+			if (!row.IsNullOrMissing("CCLastFourDigits")) account.CCLastFourDigits = dItem.CCLastFourDigits;
+			if (!row.IsNullOrMissing("CCExpirationDate")) account.CCExpirationDate = dItem.CCExpirationDate;
+			if (!row.IsNullOrMissing("CardType")) account.CardType = dItem.CardType;
 
-			return obj;
+			return account;
 		}
 	}
 }

@@ -16,24 +16,24 @@ namespace CysaRio.AlmeLio.Persistence
         {
             dynamic data = row.AsDynamic();
 
-            var res = ServiceLocator.Instance().GetService<ILicense>();
-            if (!row.IsNullOrMissing("LicenseId")) res.LicenseId = data.LicenseId;
-            if (!row.IsNullOrMissing("DriverId")) res.DriverId = data.DriverId;
-            if (!row.IsNullOrMissing("LicenseTypeId")) res.LicenseTypeId = data.LicenseTypeId;
-            if (!row.IsNullOrMissing("LicenseNumber")) res.LicenseNumber = Decode(data.LicenseNumber);
-            if (!row.IsNullOrMissing("LicenseState")) res.LicenseState = data.LicenseState;
-            if (!row.IsNullOrMissing("LicenseStatusId")) res.LicenseStatusId = data.LicenseStatusId;
-            if (!row.IsNullOrMissing("MVRStatusId")) res.MVRStatusId = data.MVRStatusId;
-            if (!row.IsNullOrMissing("VerifiedHash")) res.VerifiedHash = data.VerifiedHash;
-            if (!row.IsNullOrMissing("DateLicensed")) res.DateLicensed = data.DateLicensed;
-            if (!row.IsNullOrMissing("IntDateLicensed")) res.IntDateLicensed = data.IntDateLicensed;
-            if (!row.IsNullOrMissing("IsDeleted")) res.IsDeleted = data.IsDeleted;
-            if (!row.IsNullOrMissing("DateAdded")) res.DateAdded = data.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) res.LastModified = data.LastModified;
-            if (!row.IsNullOrMissing("MonthsLicensed")) res.MonthsLicensed = data.MonthsLicensed;
-            if (!row.IsNullOrMissing("MonthsLicensedInternationally")) res.MonthsLicensedInternationally =data.MonthsLicensedInternationally;
+            var license = ServiceLocator.Instance().GetService<ILicense>();
+            if (!row.IsNullOrMissing("LicenseId")) license.LicenseId = data.LicenseId;
+            if (!row.IsNullOrMissing("DriverId")) license.DriverId = data.DriverId;
+            if (!row.IsNullOrMissing("LicenseTypeId")) license.LicenseTypeId = data.LicenseTypeId;
+            if (!row.IsNullOrMissing("LicenseNumber")) license.LicenseNumber = Decode(data.LicenseNumber);
+            if (!row.IsNullOrMissing("LicenseState")) license.LicenseState = data.LicenseState;
+            if (!row.IsNullOrMissing("LicenseStatusId")) license.LicenseStatusId = data.LicenseStatusId;
+            if (!row.IsNullOrMissing("MVRStatusId")) license.MVRStatusId = data.MVRStatusId;
+            if (!row.IsNullOrMissing("VerifiedHash")) license.VerifiedHash = data.VerifiedHash;
+            if (!row.IsNullOrMissing("DateLicensed")) license.DateLicensed = data.DateLicensed;
+            if (!row.IsNullOrMissing("IntDateLicensed")) license.IntDateLicensed = data.IntDateLicensed;
+            if (!row.IsNullOrMissing("IsDeleted")) license.IsDeleted = data.IsDeleted;
+            if (!row.IsNullOrMissing("DateAdded")) license.DateAdded = data.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) license.LastModified = data.LastModified;
+            if (!row.IsNullOrMissing("MonthsLicensed")) license.MonthsLicensed = data.MonthsLicensed;
+            if (!row.IsNullOrMissing("MonthsLicensedInternationally")) license.MonthsLicensedInternationally =data.MonthsLicensedInternationally;
 
-            return res;
+            return license;
 
         }
 

@@ -10,59 +10,59 @@ namespace CysaRio.AlmeLio.Persistence
     {
         virtual public IMetaData BuildPolicyMetaData(DataRow row)
         {
-            dynamic drdr = row.AsDynamic();
-            IMetaData md = ServiceLocator.Instance().GetService<IMetaData>();
+            dynamic r = row.AsDynamic();
+            IMetaData metaData = ServiceLocator.Instance().GetService<IMetaData>();
 
             if (!row.IsNullOrMissing("PolicyMetaDataId"))
-                md.MetaDataId = drdr.PolicyMetaDataId;
+                metaData.MetaDataId = r.PolicyMetaDataId;
 
             if (!row.IsNullOrMissing("PolicyId"))
-                md.ParentId = drdr.PolicyId;
+                metaData.ParentId = r.PolicyId;
 
             if (!row.IsNullOrMissing("IsDeleted"))
-                md.IsDeleted = drdr.IsDeleted;
+                metaData.IsDeleted = r.IsDeleted;
 
             if (!row.IsNullOrMissing("DataName"))
-                md.DataName = drdr.DataName;
+                metaData.DataName = r.DataName;
 
             if (!row.IsNullOrMissing("DataValue"))
-                md.DataValue = drdr.DataValue;
+                metaData.DataValue = r.DataValue;
 
             if (!row.IsNullOrMissing("DateAdded"))
-                md.DateAdded = drdr.DateAdded;
+                metaData.DateAdded = r.DateAdded;
 
             if (!row.IsNullOrMissing("LastModified"))
-                md.LastModified = drdr.LastModified;
+                metaData.LastModified = r.LastModified;
 
-            return md;
+            return metaData;
         }
         virtual public IMetaData BuildDriverMetaData(DataRow row)
         {
-            dynamic drdr = row.AsDynamic();
-            IMetaData md = ServiceLocator.Instance().GetService<IMetaData>();
+            dynamic r = row.AsDynamic();
+            IMetaData metaData = ServiceLocator.Instance().GetService<IMetaData>();
 
             if (!row.IsNullOrMissing("DriverMetaDataId"))
-                md.MetaDataId = drdr.DriverMetaDataId;
+                metaData.MetaDataId = r.DriverMetaDataId;
 
             if (!row.IsNullOrMissing("DriverId"))
-                md.ParentId = drdr.DriverId;
+                metaData.ParentId = r.DriverId;
 
             if (!row.IsNullOrMissing("IsDeleted"))
-                md.IsDeleted = drdr.IsDeleted;
+                metaData.IsDeleted = r.IsDeleted;
 
             if (!row.IsNullOrMissing("DataName"))
-                md.DataName = drdr.DataName;
+                metaData.DataName = r.DataName;
 
             if (!row.IsNullOrMissing("DataValue"))
-                md.DataValue = drdr.DataValue;
+                metaData.DataValue = r.DataValue;
 
             if (!row.IsNullOrMissing("DateAdded"))
-                md.DateAdded = drdr.DateAdded;
+                metaData.DateAdded = r.DateAdded;
 
             if (!row.IsNullOrMissing("LastModified"))
-                md.LastModified = drdr.LastModified;
+                metaData.LastModified = r.LastModified;
 
-            return md;
+            return metaData;
         }
     }
 }

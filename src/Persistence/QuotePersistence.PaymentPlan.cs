@@ -12,22 +12,22 @@ namespace CysaRio.AlmeLio.Persistence
         public virtual IPaymentPlan BuildPaymentPlan(DataRow row)
         {
             dynamic d = row.AsDynamic();
-            var o = ServiceLocator.Instance().GetService<IPaymentPlan>();
-            if (!row.IsNullOrMissing("PaymentPlanId")) o.PaymentPlanId = (int)d.PaymentPlanId;
-            if (!row.IsNullOrMissing("QuoteId")) o.QuoteId = (int)d.QuoteId;
-            if (!row.IsNullOrMissing("PaymentPlanListId")) o.PaymentPlanListId = (int)d.PaymentPlanListId;
-            if (!row.IsNullOrMissing("DownPaymentAmount")) o.DownPaymentAmount = (decimal)d.DownPaymentAmount;
-            if (!row.IsNullOrMissing("MonthlyPayment")) o.MonthlyPayment = (decimal)d.MonthlyPayment;
-            if (!row.IsNullOrMissing("NumberOfPayments")) o.NumberOfPayments = (int)d.NumberOfPayments;
-            if (!row.IsNullOrMissing("TotalPremium")) o.TotalPremium = (decimal)d.TotalPremium;
-            if (!row.IsNullOrMissing("TotalFees")) o.TotalFees = (decimal)d.TotalFees;
-            if (!row.IsNullOrMissing("IsDeleted")) o.IsDeleted = (bool)d.IsDeleted;
-            if (!row.IsNullOrMissing("DateAdded")) o.DateAdded = (DateTime)d.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) o.LastModified = (DateTime)d.LastModified;
-            if (!row.IsNullOrMissing("IsEft")) o.IsEft = (bool)d.IsEft;
-            if (!row.IsNullOrMissing("DownPaymentId")) o.DownPaymentId = (int)d.DownPaymentId;
-            if (!row.IsNullOrMissing("PlanDescription")) o.PlanDescription = (string)d.PlanDescription;
-            return o;
+            var plan = ServiceLocator.Instance().GetService<IPaymentPlan>();
+            if (!row.IsNullOrMissing("PaymentPlanId")) plan.PaymentPlanId = (int)d.PaymentPlanId;
+            if (!row.IsNullOrMissing("QuoteId")) plan.QuoteId = (int)d.QuoteId;
+            if (!row.IsNullOrMissing("PaymentPlanListId")) plan.PaymentPlanListId = (int)d.PaymentPlanListId;
+            if (!row.IsNullOrMissing("DownPaymentAmount")) plan.DownPaymentAmount = (decimal)d.DownPaymentAmount;
+            if (!row.IsNullOrMissing("MonthlyPayment")) plan.MonthlyPayment = (decimal)d.MonthlyPayment;
+            if (!row.IsNullOrMissing("NumberOfPayments")) plan.NumberOfPayments = (int)d.NumberOfPayments;
+            if (!row.IsNullOrMissing("TotalPremium")) plan.TotalPremium = (decimal)d.TotalPremium;
+            if (!row.IsNullOrMissing("TotalFees")) plan.TotalFees = (decimal)d.TotalFees;
+            if (!row.IsNullOrMissing("IsDeleted")) plan.IsDeleted = (bool)d.IsDeleted;
+            if (!row.IsNullOrMissing("DateAdded")) plan.DateAdded = (DateTime)d.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) plan.LastModified = (DateTime)d.LastModified;
+            if (!row.IsNullOrMissing("IsEft")) plan.IsEft = (bool)d.IsEft;
+            if (!row.IsNullOrMissing("DownPaymentId")) plan.DownPaymentId = (int)d.DownPaymentId;
+            if (!row.IsNullOrMissing("PlanDescription")) plan.PlanDescription = (string)d.PlanDescription;
+            return plan;
         }
     }
 }

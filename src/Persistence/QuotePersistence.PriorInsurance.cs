@@ -10,55 +10,55 @@ namespace CysaRio.AlmeLio.Persistence
 	{
 		public virtual IPriorInsurance BuildPriorInsurance(DataRow row)
 		{
-			dynamic val = row.AsDynamic<DataRow>();
-			IPriorInsurance service = ServiceLocator.Instance().GetService<IPriorInsurance>();
+			dynamic val = row.AsDynamic();
+			IPriorInsurance priorInsurance = ServiceLocator.Instance().GetService<IPriorInsurance>();
 
 			if (!row.IsNullOrMissing("PriorInsuranceId")) {
-				service.PriorInsuranceId = val.PriorInsuranceId;
+				priorInsurance.PriorInsuranceId = val.PriorInsuranceId;
 			}
 
 			if (!row.IsNullOrMissing("QuoteId")) {
-				service.QuoteId = val.QuoteId;
+				priorInsurance.QuoteId = val.QuoteId;
 			}
 
 			if (!row.IsNullOrMissing("DateAdded")) {
-				service.DateAdded = val.DateAdded;
+				priorInsurance.DateAdded = val.DateAdded;
 			}
 
 			if (!row.IsNullOrMissing("LastModified")) {
-				service.LastModified = val.LastModified;
+				priorInsurance.LastModified = val.LastModified;
 			}
 
 			if (!row.IsNullOrMissing("IsDeleted")) {
-				service.IsDeleted = val.IsDeleted;
+				priorInsurance.IsDeleted = val.IsDeleted;
 			}
 
 			if(!row.IsNullOrMissing("CarrierName"))
 			{
-				service.CarrierName = val.CarrierName;
+				priorInsurance.CarrierName = val.CarrierName;
 			}
 
 			if (!row.IsNullOrMissing("LapseDays"))
 			{
-				service.LapseDays = val.LapseDays;
+				priorInsurance.LapseDays = val.LapseDays;
 			}
 
 			if (!row.IsNullOrMissing("ExpirationDate"))
 			{
-				service.ExpirationDate = val.ExpirationDate;
+				priorInsurance.ExpirationDate = val.ExpirationDate;
 			}
 
 			if (!row.IsNullOrMissing("BiLimit"))
 			{
-				service.BiLimit = val.BiLimit;
+				priorInsurance.BiLimit = val.BiLimit;
 			}
 
 			if (!row.IsNullOrMissing("PdLimit"))
 			{
-				service.PdLimit = val.PdLimit;
+				priorInsurance.PdLimit = val.PdLimit;
 			}
 
-			return service;
+			return priorInsurance;
 		}
 	}
 }

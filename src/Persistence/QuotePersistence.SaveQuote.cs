@@ -32,14 +32,14 @@ namespace CysaRio.AlmeLio.Persistence
 					SavePaymentPlan( quote.PaymentPlan );
 
 					if ( quote.PaymentPlan.Installments.IsNullOrEmpty() == false )
-						foreach ( var payment in quote.PaymentPlan.Installments )
+						foreach ( var installment in quote.PaymentPlan.Installments )
 						{
-							payment.PaymentPlanId = quote.PaymentPlan.PaymentPlanId;
-							SaveInstallment( payment );
-							if ( payment.Fees != null )
-								foreach ( var fee in payment.Fees )
+							installment.PaymentPlanId = quote.PaymentPlan.PaymentPlanId;
+							SaveInstallment( installment );
+							if ( installment.Fees != null )
+								foreach ( var fee in installment.Fees )
 								{
-									fee.InstallmentId = payment.InstallmentId;
+									fee.InstallmentId = installment.InstallmentId;
 									SaveFee( fee );
 								}
 						}

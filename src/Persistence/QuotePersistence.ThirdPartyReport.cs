@@ -16,19 +16,19 @@ namespace CysaRio.AlmeLio.Persistence
         /// <param name="row">data table row containing ThirdPartyReport fields</param>
         public virtual CysaRio.Framework.Entities.IThirdPartyReport BuildThirdPartyReport(DataRow row)
         {
-            dynamic line = row.AsDynamic();
-            var obj = Framework.ServiceLocator.Instance().GetService<Framework.Entities.IThirdPartyReport>();
+            dynamic r = row.AsDynamic();
+            var report = Framework.ServiceLocator.Instance().GetService<Framework.Entities.IThirdPartyReport>();
 
-            if (!row.IsNullOrMissing("ThirdPartyReportId")) { obj.ThirdPartyReportId = line.ThirdPartyReportId; }
-            if (!row.IsNullOrMissing("QuoteId")) { obj.QuoteId = line.QuoteId; }
-            if (!row.IsNullOrMissing("DateOrdered")) { obj.DateOrdered = line.DateOrdered; }
-            if (!row.IsNullOrMissing("HistoryId")) { obj.HistoryId = line.HistoryId; }
-            if (!row.IsNullOrMissing("SourceId")) { obj.SourceId = line.SourceId; }
-            if (!row.IsNullOrMissing("ReportStatusId")) { obj.ReportStatusId = line.ReportStatusId; }
-            if (!row.IsNullOrMissing("IsDeleted")) { obj.IsDeleted = line.IsDeleted; }
-            if (!row.IsNullOrMissing("ReportTypeId")) { obj.ReportTypeId = line.ReportTypeId; }
+            if (!row.IsNullOrMissing("ThirdPartyReportId")) { report.ThirdPartyReportId = r.ThirdPartyReportId; }
+            if (!row.IsNullOrMissing("QuoteId")) { report.QuoteId = r.QuoteId; }
+            if (!row.IsNullOrMissing("DateOrdered")) { report.DateOrdered = r.DateOrdered; }
+            if (!row.IsNullOrMissing("HistoryId")) { report.HistoryId = r.HistoryId; }
+            if (!row.IsNullOrMissing("SourceId")) { report.SourceId = r.SourceId; }
+            if (!row.IsNullOrMissing("ReportStatusId")) { report.ReportStatusId = r.ReportStatusId; }
+            if (!row.IsNullOrMissing("IsDeleted")) { report.IsDeleted = r.IsDeleted; }
+            if (!row.IsNullOrMissing("ReportTypeId")) { report.ReportTypeId = r.ReportTypeId; }
 
-            return obj;
+            return report;
         }
     }
 }

@@ -10,44 +10,44 @@ namespace CysaRio.AlmeLio.Persistence
     {
         public virtual IUnderwritingQuestion BuildUnderwritingQuestion(DataRow row)
         {
-            dynamic resultQuery = row.AsDynamic();
+            dynamic r = row.AsDynamic();
             var result = ServiceLocator.Instance().GetService<IUnderwritingQuestion>();
 
             if (!row.IsNullOrMissing("UnderwritingQuestionId"))
             {
-                result.UnderwritingQuestionId = resultQuery.UnderwritingQuestionId;
+                result.UnderwritingQuestionId = r.UnderwritingQuestionId;
             }
             if (!row.IsNullOrMissing("QuoteId"))
             {
-                result.QuoteId = resultQuery.QuoteId;
+                result.QuoteId = r.QuoteId;
             }
             if (!row.IsNullOrMissing("QuestionListId"))
             {
-                result.QuestionListId = resultQuery.QuestionListId;
+                result.QuestionListId = r.QuestionListId;
             }
             if (!row.IsNullOrMissing("Answer"))
             {
-                result.Answer = resultQuery.Answer;
+                result.Answer = r.Answer;
             }
             if (!row.IsNullOrMissing("Comments"))
             {
-                result.Comments = resultQuery.Comments;
+                result.Comments = r.Comments;
             }
             if (!row.IsNullOrMissing("IsDeleted"))
             {
-                result.IsDeleted = resultQuery.IsDeleted;
+                result.IsDeleted = r.IsDeleted;
             }
             if (!row.IsNullOrMissing("DateAdded"))
             {
-                result.DateAdded = resultQuery.DateAdded;
+                result.DateAdded = r.DateAdded;
             }
             if (!row.IsNullOrMissing("LastModified"))
             {
-                result.LastModified = resultQuery.LastModified;
+                result.LastModified = r.LastModified;
             }
             if (!row.IsNullOrMissing("IsProducer"))
             {
-                result.IsProducer = resultQuery.IsProducer;
+                result.IsProducer = r.IsProducer;
             }
 
             return result;

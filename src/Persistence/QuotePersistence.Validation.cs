@@ -13,20 +13,20 @@ namespace CysaRio.AlmeLio.Persistence
         public virtual IValidation BuildValidation(DataRow row)
         {
             var item = Locator.GetService<IValidation>();
-            var rid = row.AsDynamic();
+            var r = row.AsDynamic();
 
-            if (!row.IsNullOrMissing("ValidationId")) item.ValidationId = rid.ValidationId;
-            if (!row.IsNullOrMissing("QuoteId")) item.QuoteId = rid.QuoteId;
-            if (!row.IsNullOrMissing("Scope")) item.Scope = rid.Scope;
-            if (!row.IsNullOrMissing("SubjectId")) item.SubjectId = rid.SubjectId;
-            if (!row.IsNullOrMissing("IsApproved")) item.IsApproved = rid.IsApproved;
-            if (!row.IsNullOrMissing("DateApproved")) item.DateApproved = rid.DateApproved;
-            if (!row.IsNullOrMissing("ApprovedBy")) item.ApprovedBy = rid.ApprovedBy;
-            if (!row.IsNullOrMissing("RuleName")) item.RuleName = rid.RuleName;
-            if (!row.IsNullOrMissing("ErrorMessage")) item.ErrorMessage = rid.ErrorMessage;
-            if (!row.IsNullOrMissing("IsDeleted")) item.IsDeleted = rid.IsDeleted;
-            if (!row.IsNullOrMissing("DateAdded")) item.DateAdded = rid.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) item.LastModified = rid.LastModified;
+            if (!row.IsNullOrMissing("ValidationId")) item.ValidationId = r.ValidationId;
+            if (!row.IsNullOrMissing("QuoteId")) item.QuoteId = r.QuoteId;
+            if (!row.IsNullOrMissing("Scope")) item.Scope = r.Scope;
+            if (!row.IsNullOrMissing("SubjectId")) item.SubjectId = r.SubjectId;
+            if (!row.IsNullOrMissing("IsApproved")) item.IsApproved = r.IsApproved;
+            if (!row.IsNullOrMissing("DateApproved")) item.DateApproved = r.DateApproved;
+            if (!row.IsNullOrMissing("ApprovedBy")) item.ApprovedBy = r.ApprovedBy;
+            if (!row.IsNullOrMissing("RuleName")) item.RuleName = r.RuleName;
+            if (!row.IsNullOrMissing("ErrorMessage")) item.ErrorMessage = r.ErrorMessage;
+            if (!row.IsNullOrMissing("IsDeleted")) item.IsDeleted = r.IsDeleted;
+            if (!row.IsNullOrMissing("DateAdded")) item.DateAdded = r.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) item.LastModified = r.LastModified;
             if (!row.IsNullOrMissing("Field")) item.Field = row.Field<string>("Field");
 
             return item;

@@ -11,37 +11,37 @@ namespace CysaRio.AlmeLio.Persistence
 	{
 		public virtual IMetaData BuildVehicleMetaData(DataRow row)
 		{
-			dynamic target = row.AsDynamic();
+			dynamic r = row.AsDynamic();
 
 			IMetaData entity = ServiceLocator.Instance().GetService<IMetaData>();
 
 			if (!row.IsNullOrMissing("VehicleMetaDataId"))
 			{
-				entity.MetaDataId = target.VehicleMetaDataId;
+				entity.MetaDataId = r.VehicleMetaDataId;
 			}
 			if (!row.IsNullOrMissing("VehicleId"))
 			{
-				entity.ParentId = target.VehicleId;
+				entity.ParentId = r.VehicleId;
 			}
 			if (!row.IsNullOrMissing("IsDeleted"))
 			{
-				entity.IsDeleted = target.IsDeleted;
+				entity.IsDeleted = r.IsDeleted;
 			}
 			if (!row.IsNullOrMissing("DataName"))
 			{
-				entity.DataName = target.DataName;
+				entity.DataName = r.DataName;
 			}
 			if (!row.IsNullOrMissing("DataValue"))
 			{
-				entity.DataValue = target.DataValue;
+				entity.DataValue = r.DataValue;
 			}
 			if (!row.IsNullOrMissing("DateAdded"))
 			{
-				entity.DateAdded = target.DateAdded;
+				entity.DateAdded = r.DateAdded;
 			}
 			if (!row.IsNullOrMissing("LastModified"))
 			{
-				entity.LastModified = target.LastModified;
+				entity.LastModified = r.LastModified;
 			}
 
 			return entity;

@@ -62,8 +62,7 @@ namespace CysaRio.AlmeLio.Persistence
 
         public int InsertVehicleSymbol(IVehicleSymbol symbol)
         {
-            var Identity = Layer.InsertVehicleSymbol(symbol.VehicleId, (int)symbol.VehicleSymbolTypeId, symbol.Value, symbol.IsDeleted);
-            symbol.VehicleSymbolId = Identity;
+            symbol.VehicleSymbolId = Layer.InsertVehicleSymbol(symbol.VehicleId, (int)symbol.VehicleSymbolTypeId, symbol.Value, symbol.IsDeleted);
 
             return symbol.VehicleSymbolId;
         }

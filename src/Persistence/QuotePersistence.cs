@@ -96,15 +96,15 @@ namespace CysaRio.AlmeLio.Persistence
             if (plan != null)
             {
                 //add the installments
-                var ins = this.SelectInstallmentsByPaymentPlanId(plan.PaymentPlanId);
-                if (!ins.IsNullOrEmpty())
+                var installments = this.SelectInstallmentsByPaymentPlanId(plan.PaymentPlanId);
+                if (!installments.IsNullOrEmpty())
                 {
                     //add the fees
                     var fees = this.SelectFeesByPaymentPlanId(plan.PaymentPlanId);
                     if (!fees.IsNullOrEmpty())
                     {
                         //add the fees to the installments
-                        foreach (var installment in ins)
+                        foreach (var installment in installments)
                         {
                             installment.Fees = fees.Where(f => f.InstallmentId == installment.InstallmentId).ToList();
                         }
@@ -113,7 +113,7 @@ namespace CysaRio.AlmeLio.Persistence
                     //add the fees
 
                     //add the installments to the payment plan
-                    plan.Installments = ins;
+                    plan.Installments = installments;
                 }
                 //add the installments
 
@@ -176,8 +176,8 @@ namespace CysaRio.AlmeLio.Persistence
             if (!reports.IsNullOrEmpty()) q.Reports.AddRange(reports);
 
             //prior insurance
-            var priorInsurances = this.SelectPriorInsuranceByQuoteId(quoteId);
-            if (priorInsurances != null) q.PriorInsurance = priorInsurances;
+            var priorInsurance = this.SelectPriorInsuranceByQuoteId(quoteId);
+            if (priorInsurance != null) q.PriorInsurance = priorInsurance;
 
             //policyMetaData
             var metaData = this.SelectPolicyMetaDataByQuoteId(quoteId);
@@ -185,8 +185,8 @@ namespace CysaRio.AlmeLio.Persistence
             //add the meta data
 
             //documents
-            var documentIds = this.SelectDocumentsByPolicyId(quoteId);
-            if (!documentIds.IsNullOrEmpty()) q.Documents.AddRange(documentIds);
+            var documents = this.SelectDocumentsByPolicyId(quoteId);
+            if (!documents.IsNullOrEmpty()) q.Documents.AddRange(documents);
             //add the data
 
             //attachments
@@ -249,15 +249,15 @@ namespace CysaRio.AlmeLio.Persistence
             if (plan != null)
             {
                 //add the installments
-                var ins = this.SelectInstallmentsByPaymentPlanId(plan.PaymentPlanId);
-                if (!ins.IsNullOrEmpty())
+                var installments = this.SelectInstallmentsByPaymentPlanId(plan.PaymentPlanId);
+                if (!installments.IsNullOrEmpty())
                 {
                     //add the fees
                     var fees = this.SelectFeesByPaymentPlanId(plan.PaymentPlanId);
                     if (!fees.IsNullOrEmpty())
                     {
                         //add the fees to the installments
-                        foreach (var installment in ins)
+                        foreach (var installment in installments)
                         {
                             installment.Fees = fees.Where(f => f.InstallmentId == installment.InstallmentId).ToList();
                         }
@@ -266,7 +266,7 @@ namespace CysaRio.AlmeLio.Persistence
                     //add the fees
 
                     //add the installments to the payment plan
-                    plan.Installments = ins;
+                    plan.Installments = installments;
                 }
                 //add the installments
 
@@ -329,8 +329,8 @@ namespace CysaRio.AlmeLio.Persistence
             if (!reports.IsNullOrEmpty()) q.Reports.AddRange(reports);
 
             //prior insurance
-            var priorInsurances = this.SelectPriorInsuranceByQuoteId(quoteId);
-            if (priorInsurances != null) q.PriorInsurance = priorInsurances;
+            var priorInsurance = this.SelectPriorInsuranceByQuoteId(quoteId);
+            if (priorInsurance != null) q.PriorInsurance = priorInsurance;
 
             //policyMetaData
             var metaData = this.SelectPolicyMetaDataByQuoteId(quoteId);
@@ -338,8 +338,8 @@ namespace CysaRio.AlmeLio.Persistence
             //add the meta data
 
             //documents
-            var documentIds = this.SelectDocumentsByPolicyId(quoteId);
-            if (!documentIds.IsNullOrEmpty()) q.Documents.AddRange(documentIds);
+            var documents = this.SelectDocumentsByPolicyId(quoteId);
+            if (!documents.IsNullOrEmpty()) q.Documents.AddRange(documents);
             //add the data
 
             //attachments

@@ -106,7 +106,7 @@ namespace CysaRio.AlmeLio.Services
                 response.Success = false;
                 response.Message = "Producer not found";
             }
-            return response; ;
+            return response;
             }
     }
 }

@@ -11,17 +11,17 @@ namespace CysaRio.AlmeLio.Services
         #region IBodyTypeLookupService
         public virtual object GetBodyType(int id, int programId)
         {
-            return GetBodyTypes(programId).FirstOrDefault(X => ((dynamic)X).BodyTypeId == id);
+            return GetBodyTypes(programId).FirstOrDefault(X => X.BodyTypeId == id);
         }
 
         public virtual object GetBodyType(string code, int programId)
         {
-            return GetBodyTypes(programId).FirstOrDefault(X => ((dynamic)X).Code == code);
+            return GetBodyTypes(programId).FirstOrDefault(X => X.Code == code);
         }
         #endregion
 
         #region ICarrierLookupService
-        public virtual System.Collections.Generic.List<object> GetCarriers()
+        public virtual List<object> GetCarriers()
         {
             return persistence.GetCarriers();
         }

@@ -10,7 +10,7 @@ namespace CysaRio.AlmeLio.Services
 
         public object GetQuoteScope(int scopeId)
         {
-            return (from X in (List<dynamic>)this.persistence.GetScopes() where X.QuotingScopeId.Equals(scopeId) select X).FirstOrDefault();
+            return (from X in this.persistence.GetScopes() where X.QuotingScopeId.Equals(scopeId) select X).FirstOrDefault();
         }
 
         public virtual List<dynamic> GetViolations(int programId)
@@ -25,12 +25,12 @@ namespace CysaRio.AlmeLio.Services
 
         public dynamic GetPolicyStatus(int id, int programId)
         {
-            return (from X in (List<dynamic>)this.persistence.GetPolicyStatuses(programId) where X.PolicyStatusId == id select X).FirstOrDefault();
+            return (from X in this.persistence.GetPolicyStatuses(programId) where X.PolicyStatusId == id select X).FirstOrDefault();
         }
 
         public dynamic GetPolicyStatus(string code, int programId)
         {
-            return (from X in (List<dynamic>)this.persistence.GetPolicyStatuses(programId) where X.Code == code select X).FirstOrDefault();
+            return (from X in this.persistence.GetPolicyStatuses(programId) where X.Code == code select X).FirstOrDefault();
         }
 
         public List<dynamic> GetOwnershipTypes(int programId)
@@ -45,7 +45,7 @@ namespace CysaRio.AlmeLio.Services
 
         public dynamic GetRestraintType(int id, int programId)
         {
-            return (from X in (List<dynamic>)this.persistence.GetRestraintTypes(programId) where X.RestraintTypeId == id select X).FirstOrDefault();
+            return (from X in this.persistence.GetRestraintTypes(programId) where X.RestraintTypeId == id select X).FirstOrDefault();
         }
 
         public List<dynamic> GetViolationRuleProperties(int programId)
@@ -60,7 +60,7 @@ namespace CysaRio.AlmeLio.Services
 
         public object GetRegion(int regionId)
         {
-            return (from X in (List<dynamic>)this.persistence.GetRegions() where X.RegionId == regionId select X).FirstOrDefault();
+            return (from X in this.persistence.GetRegions() where X.RegionId == regionId select X).FirstOrDefault();
         }
 
         public List<dynamic> GetRegions()
@@ -70,7 +70,7 @@ namespace CysaRio.AlmeLio.Services
 
         public dynamic GetITCMapping(string itcDescription, string state)
         {
-            return (from X in (List<dynamic>)this.persistence.GetITCMappings() where (X.ITCDescription == itcDescription) && (X.State == state) select X).FirstOrDefault<dynamic>();
+            return (from X in this.persistence.GetITCMappings() where (X.ITCDescription == itcDescription) && (X.State == state) select X).FirstOrDefault();
         }
 
         public List<dynamic> GetITCMappings()

@@ -13,132 +13,132 @@ namespace CysaRio.AlmeLio.Persistence
         public virtual IClaimPayment BuildClaimPayment(DataRow row)
         {
             dynamic d = row.AsDynamic();
-            var o = Locator.GetService<IClaimPayment>();
-            if (!row.IsNullOrMissing("ClaimPaymentId")) o.ClaimPaymentId = (int)d.ClaimPaymentId;
-            if (!row.IsNullOrMissing("ClaimId")) o.ClaimId = (int)d.ClaimId;
-            if (!row.IsNullOrMissing("AmountPaid")) o.AmountPaid = (decimal)d.AmountPaid;
-            if (!row.IsNullOrMissing("Disposition")) o.Disposition = (string)d.Disposition;
-            if (!row.IsNullOrMissing("ClaimType")) o.ClaimType = (string)d.ClaimType;
-            if (!row.IsNullOrMissing("IsDeleted")) o.IsDeleted = (bool)d.IsDeleted;
-            if (!row.IsNullOrMissing("Uuid")) o.Uuid = (string)d.Uuid;
-            if (!row.IsNullOrMissing("DateAdded")) o.DateAdded = (DateTime)d.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) o.LastModified = (DateTime)d.LastModified;
-            return o;
+            var claimPayment = Locator.GetService<IClaimPayment>();
+            if (!row.IsNullOrMissing("ClaimPaymentId")) claimPayment.ClaimPaymentId = (int)d.ClaimPaymentId;
+            if (!row.IsNullOrMissing("ClaimId")) claimPayment.ClaimId = (int)d.ClaimId;
+            if (!row.IsNullOrMissing("AmountPaid")) claimPayment.AmountPaid = (decimal)d.AmountPaid;
+            if (!row.IsNullOrMissing("Disposition")) claimPayment.Disposition = (string)d.Disposition;
+            if (!row.IsNullOrMissing("ClaimType")) claimPayment.ClaimType = (string)d.ClaimType;
+            if (!row.IsNullOrMissing("IsDeleted")) claimPayment.IsDeleted = (bool)d.IsDeleted;
+            if (!row.IsNullOrMissing("Uuid")) claimPayment.Uuid = (string)d.Uuid;
+            if (!row.IsNullOrMissing("DateAdded")) claimPayment.DateAdded = (DateTime)d.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) claimPayment.LastModified = (DateTime)d.LastModified;
+            return claimPayment;
         }
 
-        public virtual void SaveDriver(IDriver d)
+        public virtual void SaveDriver(IDriver driver)
         {
-            if (d.DriverId == 0) d.DriverId = Layer.InsertDriver(d.QuoteId, d.DriverNumber, d.FirstName, d.MiddleName, d.LastName, d.Suffix, d.DateOfBirth, d.Gender, d.MaritalStatusId, d.RelationshipId, d.IsExcluded, d.IsDeleted, d.Uuid, d.OccupationalStatusId, d.SR22Requested, Encode(d.TaxId), d.USExperience, d.IntlExperience, d.MVRStatusId, d.IsDistantStudent, d.IsGoodDriver, d.IsGoodStudent, d.IsTrainingCredit, d.TrainingCompletionDate, d.EmployerName, d.EmployerAddress, d.EmployerCity, d.EmployerState, d.EmployerPostalCode, d.MatureDriverCourseCertificate);
-            else Layer.UpdateDriver(d.DriverId, d.QuoteId, d.DriverNumber, d.FirstName, d.MiddleName, d.LastName, d.Suffix, d.DateOfBirth, d.Gender, d.MaritalStatusId, d.RelationshipId, d.IsExcluded, d.IsDeleted, d.Uuid, d.OccupationalStatusId, d.SR22Requested, Encode(d.TaxId), d.USExperience, d.IntlExperience, d.MVRStatusId, d.IsDistantStudent, d.IsGoodDriver, d.IsGoodStudent, d.IsTrainingCredit, d.TrainingCompletionDate, d.EmployerName, d.EmployerAddress, d.EmployerCity, d.EmployerState, d.EmployerPostalCode, d.MatureDriverCourseCertificate);
+            if (driver.DriverId == 0) driver.DriverId = Layer.InsertDriver(driver.QuoteId, driver.DriverNumber, driver.FirstName, driver.MiddleName, driver.LastName, driver.Suffix, driver.DateOfBirth, driver.Gender, driver.MaritalStatusId, driver.RelationshipId, driver.IsExcluded, driver.IsDeleted, driver.Uuid, driver.OccupationalStatusId, driver.SR22Requested, Encode(driver.TaxId), driver.USExperience, driver.IntlExperience, driver.MVRStatusId, driver.IsDistantStudent, driver.IsGoodDriver, driver.IsGoodStudent, driver.IsTrainingCredit, driver.TrainingCompletionDate, driver.EmployerName, driver.EmployerAddress, driver.EmployerCity, driver.EmployerState, driver.EmployerPostalCode, driver.MatureDriverCourseCertificate);
+            else Layer.UpdateDriver(driver.DriverId, driver.QuoteId, driver.DriverNumber, driver.FirstName, driver.MiddleName, driver.LastName, driver.Suffix, driver.DateOfBirth, driver.Gender, driver.MaritalStatusId, driver.RelationshipId, driver.IsExcluded, driver.IsDeleted, driver.Uuid, driver.OccupationalStatusId, driver.SR22Requested, Encode(driver.TaxId), driver.USExperience, driver.IntlExperience, driver.MVRStatusId, driver.IsDistantStudent, driver.IsGoodDriver, driver.IsGoodStudent, driver.IsTrainingCredit, driver.TrainingCompletionDate, driver.EmployerName, driver.EmployerAddress, driver.EmployerCity, driver.EmployerState, driver.EmployerPostalCode, driver.MatureDriverCourseCertificate);
 
-            if (d.LicenseInfo != null)
+            if (driver.LicenseInfo != null)
             {
-                d.LicenseInfo.DriverId = d.DriverId;
-                SaveLicense(d.LicenseInfo);
+                driver.LicenseInfo.DriverId = driver.DriverId;
+                SaveLicense(driver.LicenseInfo);
             }
-            d.Violations?.ForEach(X => { X.DriverId = d.DriverId; SaveViolation(X); });
-            d.Occupations?.ForEach(X => { X.DriverId = d.DriverId; SaveOccupation(X); });
-            d.MetaData?.ForEach(X => { X.ParentId = d.DriverId; SaveDriverMetaData(X); });
+            driver.Violations?.ForEach(X => { X.DriverId = driver.DriverId; SaveViolation(X); });
+            driver.Occupations?.ForEach(X => { X.DriverId = driver.DriverId; SaveOccupation(X); });
+            driver.MetaData?.ForEach(X => { X.ParentId = driver.DriverId; SaveDriverMetaData(X); });
         }
 
-        public virtual void SaveLicense(ILicense l)
+        public virtual void SaveLicense(ILicense license)
         {
-            if (l.LicenseId == 0) l.LicenseId = Layer.InsertLicense(l.DriverId, l.LicenseTypeId, Encode(l.LicenseNumber), l.LicenseState, l.LicenseStatusId, l.MVRStatusId, l.VerifiedHash, l.DateLicensed, l.IntDateLicensed, l.IsDeleted, l.MonthsLicensed, l.MonthsLicensedInternationally);
-            else Layer.UpdateLicense(l.LicenseId, l.DriverId, l.LicenseTypeId, Encode(l.LicenseNumber), l.LicenseState, l.LicenseStatusId, l.MVRStatusId, l.VerifiedHash, l.DateLicensed, l.IntDateLicensed, l.IsDeleted, l.MonthsLicensed, l.MonthsLicensedInternationally);
+            if (license.LicenseId == 0) license.LicenseId = Layer.InsertLicense(license.DriverId, license.LicenseTypeId, Encode(license.LicenseNumber), license.LicenseState, license.LicenseStatusId, license.MVRStatusId, license.VerifiedHash, license.DateLicensed, license.IntDateLicensed, license.IsDeleted, license.MonthsLicensed, license.MonthsLicensedInternationally);
+            else Layer.UpdateLicense(license.LicenseId, license.DriverId, license.LicenseTypeId, Encode(license.LicenseNumber), license.LicenseState, license.LicenseStatusId, license.MVRStatusId, license.VerifiedHash, license.DateLicensed, license.IntDateLicensed, license.IsDeleted, license.MonthsLicensed, license.MonthsLicensedInternationally);
         }
 
-        public virtual void SaveViolation(IViolation v)
+        public virtual void SaveViolation(IViolation violation)
         {
-            if (v.ViolationId == 0) v.ViolationId = Layer.InsertViolation(v.DriverId, v.SourceId, v.IncidentDate, v.ConvictionDate, v.DMVPoints, v.SeverityId, v.CausedBI, v.FaultChallenged, v.IsDeleted, v.Uuid, v.ViolationListId, v.Code, v.PercentAtFault, v.Points, v.CanChallenge, v.ViolationNumber);
-            else Layer.UpdateViolation(v.ViolationId, v.DriverId, v.SourceId, v.IncidentDate, v.ConvictionDate, v.DMVPoints, v.SeverityId, v.CausedBI, v.FaultChallenged, v.IsDeleted, v.Uuid, v.ViolationListId, v.Code, v.PercentAtFault, v.Points, v.CanChallenge, v.ViolationNumber);
+            if (violation.ViolationId == 0) violation.ViolationId = Layer.InsertViolation(violation.DriverId, violation.SourceId, violation.IncidentDate, violation.ConvictionDate, violation.DMVPoints, violation.SeverityId, violation.CausedBI, violation.FaultChallenged, violation.IsDeleted, violation.Uuid, violation.ViolationListId, violation.Code, violation.PercentAtFault, violation.Points, violation.CanChallenge, violation.ViolationNumber);
+            else Layer.UpdateViolation(violation.ViolationId, violation.DriverId, violation.SourceId, violation.IncidentDate, violation.ConvictionDate, violation.DMVPoints, violation.SeverityId, violation.CausedBI, violation.FaultChallenged, violation.IsDeleted, violation.Uuid, violation.ViolationListId, violation.Code, violation.PercentAtFault, violation.Points, violation.CanChallenge, violation.ViolationNumber);
         }
 
-        public virtual void SaveOccupation(IOccupation o)
+        public virtual void SaveOccupation(IOccupation occupation)
         {
-            if (o.OccupationId == 0) o.OccupationId = Layer.InsertOccupation(o.DriverId, o.CategoryId, o.SubCategoryId, o.EmployerName, o.Address1, o.Address2, o.City, o.County, o.PostalCode, o.State, o.IsDeleted, o.ZipFour);
-            else Layer.UpdateOccupation(o.OccupationId, o.DriverId, o.CategoryId, o.SubCategoryId, o.EmployerName, o.Address1, o.Address2, o.City, o.County, o.PostalCode, o.State, o.IsDeleted, o.ZipFour);
+            if (occupation.OccupationId == 0) occupation.OccupationId = Layer.InsertOccupation(occupation.DriverId, occupation.CategoryId, occupation.SubCategoryId, occupation.EmployerName, occupation.Address1, occupation.Address2, occupation.City, occupation.County, occupation.PostalCode, occupation.State, occupation.IsDeleted, occupation.ZipFour);
+            else Layer.UpdateOccupation(occupation.OccupationId, occupation.DriverId, occupation.CategoryId, occupation.SubCategoryId, occupation.EmployerName, occupation.Address1, occupation.Address2, occupation.City, occupation.County, occupation.PostalCode, occupation.State, occupation.IsDeleted, occupation.ZipFour);
         }
 
-        public virtual void SaveDriverMetaData(IMetaData m)
+        public virtual void SaveDriverMetaData(IMetaData metaData)
         {
-            if (m.MetaDataId == 0) m.MetaDataId = Layer.InsertDriverMetaData(m.ParentId, m.IsDeleted, m.DataName, m.DataValue);
-            else Layer.UpdateDriverMetaData(m.MetaDataId, m.ParentId, m.IsDeleted, m.DataName, m.DataValue);
+            if (metaData.MetaDataId == 0) metaData.MetaDataId = Layer.InsertDriverMetaData(metaData.ParentId, metaData.IsDeleted, metaData.DataName, metaData.DataValue);
+            else Layer.UpdateDriverMetaData(metaData.MetaDataId, metaData.ParentId, metaData.IsDeleted, metaData.DataName, metaData.DataValue);
         }
 
-        public virtual void SaveVehicle(IVehicle v)
+        public virtual void SaveVehicle(IVehicle vehicle)
         {
-            if (v.VehicleId == 0) v.VehicleId = Layer.InsertVehicle(v.QuoteId, v.VehicleNumber, v.LookupTypeId, v.VIN, v.VINPattern, v.Year, v.Make, v.Model, v.BodyTypeId, v.PerformanceTypeId, v.PrimaryUseTypeId, v.LicensePlate, v.OneWayMiles, v.AnnualMileage, v.OdometerReading, v.DaysCommuting, v.Color, v.GaragingAddress, v.CommutingAddress, v.VerifiedHash, v.IsSalvaged, v.IsFlooded, v.IsDeleted, v.Uuid, v.LossDisposition, v.AssignedDriver, v.Cylinders, v.AntiTheftTypeId, v.CostNewAmount, v.ActualCashValue, v.StatedValue, v.RestraintTypeId, v.IsGrayMarket, v.AntiLockBrakes, v.IsStolen, v.IsSevereIssues, v.IsUsedByOthers, v.DaytimeRunningLights, v.HistoryScore, v.OwnershipTypeId, v.IsFourWheelDrive, v.LicensePlateState, v.BodyStyle, v.IsConvertible, v.PurchaseDate, v.HighRisk, v.PhysicalDamageSurcharge, v.IsUnacceptable, v.IsISOOverride);
-            else Layer.UpdateVehicle(v.VehicleId, v.QuoteId, v.VehicleNumber, v.LookupTypeId, v.VIN, v.VINPattern, v.Year, v.Make, v.Model, v.BodyTypeId, v.PerformanceTypeId, v.PrimaryUseTypeId, v.LicensePlate, v.OneWayMiles, v.AnnualMileage, v.OdometerReading, v.DaysCommuting, v.Color, v.GaragingAddress, v.CommutingAddress, v.VerifiedHash, v.IsSalvaged, v.IsFlooded, v.IsDeleted, v.Uuid, v.LossDisposition, v.AssignedDriver, v.Cylinders, v.AntiTheftTypeId, v.CostNewAmount, v.ActualCashValue, v.StatedValue, v.RestraintTypeId, v.IsGrayMarket, v.AntiLockBrakes, v.IsStolen, v.IsSevereIssues, v.IsUsedByOthers, v.DaytimeRunningLights, v.HistoryScore, v.OwnershipTypeId, v.IsFourWheelDrive, v.LicensePlateState, v.BodyStyle, v.IsConvertible, v.PurchaseDate, v.HighRisk, v.PhysicalDamageSurcharge, v.IsUnacceptable, v.IsISOOverride);
+            if (vehicle.VehicleId == 0) vehicle.VehicleId = Layer.InsertVehicle(vehicle.QuoteId, vehicle.VehicleNumber, vehicle.LookupTypeId, vehicle.VIN, vehicle.VINPattern, vehicle.Year, vehicle.Make, vehicle.Model, vehicle.BodyTypeId, vehicle.PerformanceTypeId, vehicle.PrimaryUseTypeId, vehicle.LicensePlate, vehicle.OneWayMiles, vehicle.AnnualMileage, vehicle.OdometerReading, vehicle.DaysCommuting, vehicle.Color, vehicle.GaragingAddress, vehicle.CommutingAddress, vehicle.VerifiedHash, vehicle.IsSalvaged, vehicle.IsFlooded, vehicle.IsDeleted, vehicle.Uuid, vehicle.LossDisposition, vehicle.AssignedDriver, vehicle.Cylinders, vehicle.AntiTheftTypeId, vehicle.CostNewAmount, vehicle.ActualCashValue, vehicle.StatedValue, vehicle.RestraintTypeId, vehicle.IsGrayMarket, vehicle.AntiLockBrakes, vehicle.IsStolen, vehicle.IsSevereIssues, vehicle.IsUsedByOthers, vehicle.DaytimeRunningLights, vehicle.HistoryScore, vehicle.OwnershipTypeId, vehicle.IsFourWheelDrive, vehicle.LicensePlateState, vehicle.BodyStyle, vehicle.IsConvertible, vehicle.PurchaseDate, vehicle.HighRisk, vehicle.PhysicalDamageSurcharge, vehicle.IsUnacceptable, vehicle.IsISOOverride);
+            else Layer.UpdateVehicle(vehicle.VehicleId, vehicle.QuoteId, vehicle.VehicleNumber, vehicle.LookupTypeId, vehicle.VIN, vehicle.VINPattern, vehicle.Year, vehicle.Make, vehicle.Model, vehicle.BodyTypeId, vehicle.PerformanceTypeId, vehicle.PrimaryUseTypeId, vehicle.LicensePlate, vehicle.OneWayMiles, vehicle.AnnualMileage, vehicle.OdometerReading, vehicle.DaysCommuting, vehicle.Color, vehicle.GaragingAddress, vehicle.CommutingAddress, vehicle.VerifiedHash, vehicle.IsSalvaged, vehicle.IsFlooded, vehicle.IsDeleted, vehicle.Uuid, vehicle.LossDisposition, vehicle.AssignedDriver, vehicle.Cylinders, vehicle.AntiTheftTypeId, vehicle.CostNewAmount, vehicle.ActualCashValue, vehicle.StatedValue, vehicle.RestraintTypeId, vehicle.IsGrayMarket, vehicle.AntiLockBrakes, vehicle.IsStolen, vehicle.IsSevereIssues, vehicle.IsUsedByOthers, vehicle.DaytimeRunningLights, vehicle.HistoryScore, vehicle.OwnershipTypeId, vehicle.IsFourWheelDrive, vehicle.LicensePlateState, vehicle.BodyStyle, vehicle.IsConvertible, vehicle.PurchaseDate, vehicle.HighRisk, vehicle.PhysicalDamageSurcharge, vehicle.IsUnacceptable, vehicle.IsISOOverride);
 
-            v.AdditionalInterests?.ForEach(X => { X.VehicleId = v.VehicleId; SaveAdditionalInterest(X); });
-            v.CustomEquipment?.ForEach(X => { X.VehicleId = v.VehicleId; SaveCustomEquipment(X); });
-            v.Coverages?.ForEach(X => { X.VehicleId = v.VehicleId; SaveVehicleCoverage(X); });
-            v.MetaData?.ForEach(X => { X.ParentId = v.VehicleId; SaveVehicleMetaData(X); });
-            v.Symbols?.ForEach(X => { X.VehicleId = v.VehicleId; SaveVehicleSymbol(X); });
-            v.ExistingDamages?.ForEach(X => { X.VehicleId = v.VehicleId; SaveExistingDamage(X); });
+            vehicle.AdditionalInterests?.ForEach(X => { X.VehicleId = vehicle.VehicleId; SaveAdditionalInterest(X); });
+            vehicle.CustomEquipment?.ForEach(X => { X.VehicleId = vehicle.VehicleId; SaveCustomEquipment(X); });
+            vehicle.Coverages?.ForEach(X => { X.VehicleId = vehicle.VehicleId; SaveVehicleCoverage(X); });
+            vehicle.MetaData?.ForEach(X => { X.ParentId = vehicle.VehicleId; SaveVehicleMetaData(X); });
+            vehicle.Symbols?.ForEach(X => { X.VehicleId = vehicle.VehicleId; SaveVehicleSymbol(X); });
+            vehicle.ExistingDamages?.ForEach(X => { X.VehicleId = vehicle.VehicleId; SaveExistingDamage(X); });
         }
 
-        public virtual void SaveAdditionalInterest(IAdditionalInterest a)
+        public virtual void SaveAdditionalInterest(IAdditionalInterest additionalInterest)
         {
-            if (a.AdditionalInterestId == 0) a.AdditionalInterestId = Layer.InsertAdditionalInterest(a.VehicleId, a.ListId, a.Address1, a.Address2, a.City, a.County, a.State, a.PostalCode, a.InterestTypeId, a.IsDeleted, a.Uuid, a.Name, a.ZipFour, a.DiamondId);
-            else Layer.UpdateAdditionalInterest(a.AdditionalInterestId, a.VehicleId, a.ListId, a.Address1, a.Address2, a.City, a.County, a.State, a.PostalCode, a.InterestTypeId, a.IsDeleted, a.Uuid, a.Name, a.ZipFour, a.DiamondId);
+            if (additionalInterest.AdditionalInterestId == 0) additionalInterest.AdditionalInterestId = Layer.InsertAdditionalInterest(additionalInterest.VehicleId, additionalInterest.ListId, additionalInterest.Address1, additionalInterest.Address2, additionalInterest.City, additionalInterest.County, additionalInterest.State, additionalInterest.PostalCode, additionalInterest.InterestTypeId, additionalInterest.IsDeleted, additionalInterest.Uuid, additionalInterest.Name, additionalInterest.ZipFour, additionalInterest.DiamondId);
+            else Layer.UpdateAdditionalInterest(additionalInterest.AdditionalInterestId, additionalInterest.VehicleId, additionalInterest.ListId, additionalInterest.Address1, additionalInterest.Address2, additionalInterest.City, additionalInterest.County, additionalInterest.State, additionalInterest.PostalCode, additionalInterest.InterestTypeId, additionalInterest.IsDeleted, additionalInterest.Uuid, additionalInterest.Name, additionalInterest.ZipFour, additionalInterest.DiamondId);
         }
 
-        public virtual void SaveCustomEquipment(ICustomEquipment e)
+        public virtual void SaveCustomEquipment(ICustomEquipment customEquipment)
         {
-            if (e.CustomEquipmentId == 0) e.CustomEquipmentId = Layer.InsertCustomEquipment(e.VehicleId, e.ItemDescription, e.ItemValue, e.IsDeleted, e.Uuid);
-            else Layer.UpdateCustomEquipment(e.CustomEquipmentId, e.VehicleId, e.ItemDescription, e.ItemValue, e.IsDeleted, e.Uuid);
+            if (customEquipment.CustomEquipmentId == 0) customEquipment.CustomEquipmentId = Layer.InsertCustomEquipment(customEquipment.VehicleId, customEquipment.ItemDescription, customEquipment.ItemValue, customEquipment.IsDeleted, customEquipment.Uuid);
+            else Layer.UpdateCustomEquipment(customEquipment.CustomEquipmentId, customEquipment.VehicleId, customEquipment.ItemDescription, customEquipment.ItemValue, customEquipment.IsDeleted, customEquipment.Uuid);
         }
 
-        public virtual void SaveVehicleCoverage(ICoverage c)
+        public virtual void SaveVehicleCoverage(ICoverage coverage)
         {
-            if (c.CoverageId == 0) c.CoverageId = Layer.InsertVehicleCoverage(c.VehicleId, c.CoverageCodeId, c.CoverageLimitId, c.CoverageOptions, c.Premium, c.Calculation, c.IsDeleted, c.PremiumChange, c.InitialPremium);
-            else Layer.UpdateVehicleCoverage(c.CoverageId, c.VehicleId, c.CoverageCodeId, c.CoverageLimitId, c.CoverageOptions, c.Premium, c.Calculation, c.IsDeleted, c.PremiumChange, c.InitialPremium);
+            if (coverage.CoverageId == 0) coverage.CoverageId = Layer.InsertVehicleCoverage(coverage.VehicleId, coverage.CoverageCodeId, coverage.CoverageLimitId, coverage.CoverageOptions, coverage.Premium, coverage.Calculation, coverage.IsDeleted, coverage.PremiumChange, coverage.InitialPremium);
+            else Layer.UpdateVehicleCoverage(coverage.CoverageId, coverage.VehicleId, coverage.CoverageCodeId, coverage.CoverageLimitId, coverage.CoverageOptions, coverage.Premium, coverage.Calculation, coverage.IsDeleted, coverage.PremiumChange, coverage.InitialPremium);
         }
 
-        public virtual void SaveVehicleMetaData(IMetaData m)
+        public virtual void SaveVehicleMetaData(IMetaData metaData)
         {
-            if (m.MetaDataId == 0) m.MetaDataId = Layer.InsertVehicleMetaData(m.ParentId, m.IsDeleted, m.DataName, m.DataValue);
-            else Layer.UpdateVehicleMetaData(m.MetaDataId, m.ParentId, m.IsDeleted, m.DataName, m.DataValue);
+            if (metaData.MetaDataId == 0) metaData.MetaDataId = Layer.InsertVehicleMetaData(metaData.ParentId, metaData.IsDeleted, metaData.DataName, metaData.DataValue);
+            else Layer.UpdateVehicleMetaData(metaData.MetaDataId, metaData.ParentId, metaData.IsDeleted, metaData.DataName, metaData.DataValue);
         }
 
-        public virtual void SaveExistingDamage(IExistingDamage e)
+        public virtual void SaveExistingDamage(IExistingDamage existingDamage)
         {
-            if (e.ExistingDamageId == 0) e.ExistingDamageId = Layer.InsertExistingDamages(e.VehicleId, e.DamageEstimate, e.DamageDescription, e.IsDeleted);
-            else Layer.UpdateExistingDamage(e.ExistingDamageId, e.VehicleId, e.DamageEstimate, e.DamageDescription, e.IsDeleted);
+            if (existingDamage.ExistingDamageId == 0) existingDamage.ExistingDamageId = Layer.InsertExistingDamages(existingDamage.VehicleId, existingDamage.DamageEstimate, existingDamage.DamageDescription, existingDamage.IsDeleted);
+            else Layer.UpdateExistingDamage(existingDamage.ExistingDamageId, existingDamage.VehicleId, existingDamage.DamageEstimate, existingDamage.DamageDescription, existingDamage.IsDeleted);
         }
 
-        public virtual void SaveClaim(IClaim c)
+        public virtual void SaveClaim(IClaim claim)
         {
-            if (c.ClaimId == 0) c.ClaimId = Layer.InsertClaim(c.QuoteId, c.Uuid, c.CarrierId, c.ClaimAssociation, c.ClaimSequenceNumber, c.ClaimNumber, c.CLUEFileNumber, c.AtFaultIndicator, c.DriverChallengeable, c.FaultChallengeable, c.Chargeable, c.LossDate, c.IsSubject, c.ViolationAssigned, c.SourceId, c.VehicleMake, c.VehicleModel, c.VehicleVIN, c.PolicyHolderNumber, c.OperatorNumber, c.IsDeleted);
-            else Layer.UpdateClaim(c.ClaimId, c.QuoteId, c.Uuid, c.CarrierId, c.ClaimAssociation, c.ClaimSequenceNumber, c.ClaimNumber, c.CLUEFileNumber, c.AtFaultIndicator, c.DriverChallengeable, c.FaultChallengeable, c.Chargeable, c.LossDate, c.IsSubject, c.ViolationAssigned, c.SourceId, c.VehicleMake, c.VehicleModel, c.VehicleVIN, c.PolicyHolderNumber, c.OperatorNumber, c.IsDeleted);
+            if (claim.ClaimId == 0) claim.ClaimId = Layer.InsertClaim(claim.QuoteId, claim.Uuid, claim.CarrierId, claim.ClaimAssociation, claim.ClaimSequenceNumber, claim.ClaimNumber, claim.CLUEFileNumber, claim.AtFaultIndicator, claim.DriverChallengeable, claim.FaultChallengeable, claim.Chargeable, claim.LossDate, claim.IsSubject, claim.ViolationAssigned, claim.SourceId, claim.VehicleMake, claim.VehicleModel, claim.VehicleVIN, claim.PolicyHolderNumber, claim.OperatorNumber, claim.IsDeleted);
+            else Layer.UpdateClaim(claim.ClaimId, claim.QuoteId, claim.Uuid, claim.CarrierId, claim.ClaimAssociation, claim.ClaimSequenceNumber, claim.ClaimNumber, claim.CLUEFileNumber, claim.AtFaultIndicator, claim.DriverChallengeable, claim.FaultChallengeable, claim.Chargeable, claim.LossDate, claim.IsSubject, claim.ViolationAssigned, claim.SourceId, claim.VehicleMake, claim.VehicleModel, claim.VehicleVIN, claim.PolicyHolderNumber, claim.OperatorNumber, claim.IsDeleted);
 
-            c.Claimants?.ForEach(X => { X.ClaimId = c.ClaimId; SaveClaimant(X); });
-            c.ClaimPayments?.ForEach(X => { X.ClaimId = c.ClaimId; SaveClaimPayment(X); });
+            claim.Claimants?.ForEach(X => { X.ClaimId = claim.ClaimId; SaveClaimant(X); });
+            claim.ClaimPayments?.ForEach(X => { X.ClaimId = claim.ClaimId; SaveClaimPayment(X); });
         }
 
-        public virtual void SaveClaimant(IClaimant c)
+        public virtual void SaveClaimant(IClaimant claimant)
         {
-            if (c.ClaimantId == 0) c.ClaimantId = Layer.InsertClaimant(c.ClaimId, c.Uuid, c.DriverNumber, c.DriverAction, c.Title, c.FirstName, c.MiddleName, c.LastName, c.Suffix, c.DateOfBirth, c.Gender, c.LicenseInfo?.LicenseNumber, c.LicenseInfo?.LicenseState, c.IsDeleted, Encode(c.TaxId));
-            else Layer.UpdateClaimant(c.ClaimantId, c.ClaimId, c.Uuid, c.DriverNumber, c.DriverAction, c.Title, c.FirstName, c.MiddleName, c.LastName, c.Suffix, c.DateOfBirth, c.Gender, c.LicenseInfo?.LicenseNumber, c.LicenseInfo?.LicenseState, c.IsDeleted, Encode(c.TaxId));
+            if (claimant.ClaimantId == 0) claimant.ClaimantId = Layer.InsertClaimant(claimant.ClaimId, claimant.Uuid, claimant.DriverNumber, claimant.DriverAction, claimant.Title, claimant.FirstName, claimant.MiddleName, claimant.LastName, claimant.Suffix, claimant.DateOfBirth, claimant.Gender, claimant.LicenseInfo?.LicenseNumber, claimant.LicenseInfo?.LicenseState, claimant.IsDeleted, Encode(claimant.TaxId));
+            else Layer.UpdateClaimant(claimant.ClaimantId, claimant.ClaimId, claimant.Uuid, claimant.DriverNumber, claimant.DriverAction, claimant.Title, claimant.FirstName, claimant.MiddleName, claimant.LastName, claimant.Suffix, claimant.DateOfBirth, claimant.Gender, claimant.LicenseInfo?.LicenseNumber, claimant.LicenseInfo?.LicenseState, claimant.IsDeleted, Encode(claimant.TaxId));
         }
 
-        public virtual void SaveClaimPayment(IClaimPayment p)
+        public virtual void SaveClaimPayment(IClaimPayment claimPayment)
         {
-            if (p.ClaimPaymentId == 0) p.ClaimPaymentId = Layer.InsertClaimPayment(p.ClaimId, p.AmountPaid, p.Disposition, p.ClaimType, p.IsDeleted, p.Uuid);
-            else Layer.UpdateClaimPayment(p.ClaimPaymentId, p.ClaimId, p.AmountPaid, p.Disposition, p.ClaimType, p.IsDeleted, p.Uuid);
+            if (claimPayment.ClaimPaymentId == 0) claimPayment.ClaimPaymentId = Layer.InsertClaimPayment(claimPayment.ClaimId, claimPayment.AmountPaid, claimPayment.Disposition, claimPayment.ClaimType, claimPayment.IsDeleted, claimPayment.Uuid);
+            else Layer.UpdateClaimPayment(claimPayment.ClaimPaymentId, claimPayment.ClaimId, claimPayment.AmountPaid, claimPayment.Disposition, claimPayment.ClaimType, claimPayment.IsDeleted, claimPayment.Uuid);
         }
 
-        public virtual void SaveAdditionalDriver(IAdditionalDriver a)
+        public virtual void SaveAdditionalDriver(IAdditionalDriver additionalDriver)
         {
-            if (a.AdditionalDriverId == 0) a.AdditionalDriverId = Layer.InsertAdditionalDriver(a.QuoteId, a.FirstName, a.LastName, a.Action, a.Match, a.IsDeleted, a.DateOfBirth);
-            else UpdateAdditionalDriver(a);
+            if (additionalDriver.AdditionalDriverId == 0) additionalDriver.AdditionalDriverId = Layer.InsertAdditionalDriver(additionalDriver.QuoteId, additionalDriver.FirstName, additionalDriver.LastName, additionalDriver.Action, additionalDriver.Match, additionalDriver.IsDeleted, additionalDriver.DateOfBirth);
+            else UpdateAdditionalDriver(additionalDriver);
 
-            a.Violations?.ForEach(X => { X.DriverId = a.AdditionalDriverId; SaveAdditionalDriverViolation(X); });
-            if (a.LicenseInfo != null)
+            additionalDriver.Violations?.ForEach(X => { X.DriverId = additionalDriver.AdditionalDriverId; SaveAdditionalDriverViolation(X); });
+            if (additionalDriver.LicenseInfo != null)
             {
-                a.LicenseInfo.DriverId = a.AdditionalDriverId;
-                SaveLicense(a.LicenseInfo);
+                additionalDriver.LicenseInfo.DriverId = additionalDriver.AdditionalDriverId;
+                SaveLicense(additionalDriver.LicenseInfo);
             }
         }
 

@@ -13,144 +13,144 @@ namespace CysaRio.AlmeLio.Persistence
         public virtual IInstallment BuildInstallment(DataRow row)
         {
             dynamic d = row.AsDynamic();
-            var o = Locator.GetService<IInstallment>();
-            if (!row.IsNullOrMissing("InstallmentId")) o.InstallmentId = (int)d.InstallmentId;
-            if (!row.IsNullOrMissing("PaymentPlanId")) o.PaymentPlanId = (int)d.PaymentPlanId;
-            if (!row.IsNullOrMissing("Number")) o.Number = (int)d.Number;
-            if (!row.IsNullOrMissing("DueDate")) o.DueDate = (DateTime)d.DueDate;
-            if (!row.IsNullOrMissing("ChargedPremium")) o.ChargedPremium = (decimal)d.ChargedPremium;
-            if (!row.IsNullOrMissing("Paid")) o.Paid = (decimal)d.Paid;
-            if (!row.IsNullOrMissing("IsDeleted")) o.IsDeleted = (bool)d.IsDeleted;
-            if (!row.IsNullOrMissing("DateAdded")) o.DateAdded = (DateTime)d.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) o.LastModified = (DateTime)d.LastModified;
-            return o;
+            var installment = Locator.GetService<IInstallment>();
+            if (!row.IsNullOrMissing("InstallmentId")) installment.InstallmentId = (int)d.InstallmentId;
+            if (!row.IsNullOrMissing("PaymentPlanId")) installment.PaymentPlanId = (int)d.PaymentPlanId;
+            if (!row.IsNullOrMissing("Number")) installment.Number = (int)d.Number;
+            if (!row.IsNullOrMissing("DueDate")) installment.DueDate = (DateTime)d.DueDate;
+            if (!row.IsNullOrMissing("ChargedPremium")) installment.ChargedPremium = (decimal)d.ChargedPremium;
+            if (!row.IsNullOrMissing("Paid")) installment.Paid = (decimal)d.Paid;
+            if (!row.IsNullOrMissing("IsDeleted")) installment.IsDeleted = (bool)d.IsDeleted;
+            if (!row.IsNullOrMissing("DateAdded")) installment.DateAdded = (DateTime)d.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) installment.LastModified = (DateTime)d.LastModified;
+            return installment;
         }
 
         public virtual IUnderwritingFlag BuildUnderwritingFlag(DataRow row)
         {
             dynamic d = row.AsDynamic();
-            var o = Locator.GetService<IUnderwritingFlag>();
-            if (!row.IsNullOrMissing("UnderwritingFlagId")) o.UnderwritingFlagId = (int)d.UnderwritingFlagId;
-            if (!row.IsNullOrMissing("FlagScopeId")) o.FlagScopeId = (int)d.FlagScopeId;
-            if (!row.IsNullOrMissing("FlagListId")) o.FlagListId = (int)d.FlagListId;
-            if (!row.IsNullOrMissing("FlagReference")) o.FlagReference = (int)d.FlagReference;
-            if (!row.IsNullOrMissing("QuoteId")) o.QuoteId = (int)d.QuoteId;
-            if (!row.IsNullOrMissing("IsDeleted")) o.IsDeleted = (bool)d.IsDeleted;
-            if (!row.IsNullOrMissing("IsCleared")) o.IsCleared = (bool)d.IsCleared;
-            if (!row.IsNullOrMissing("ClearedBy")) o.ClearedBy = (string)d.ClearedBy;
-            if (!row.IsNullOrMissing("DateCleared")) o.DateCleared = (DateTime)d.DateCleared;
-            if (!row.IsNullOrMissing("HardStop")) o.HardStop = (bool)d.HardStop;
-            if (!row.IsNullOrMissing("IsPrivate")) o.IsPrivate = (bool)d.IsPrivate;
-            if (!row.IsNullOrMissing("FlagDescription")) o.FlagDescription = (string)d.FlagDescription;
-            if (!row.IsNullOrMissing("DateAdded")) o.DateAdded = (DateTime)d.DateAdded;
-            if (!row.IsNullOrMissing("LastModified")) o.LastModified = (DateTime)d.LastModified;
-            return o;
+            var underwritingFlag = Locator.GetService<IUnderwritingFlag>();
+            if (!row.IsNullOrMissing("UnderwritingFlagId")) underwritingFlag.UnderwritingFlagId = (int)d.UnderwritingFlagId;
+            if (!row.IsNullOrMissing("FlagScopeId")) underwritingFlag.FlagScopeId = (int)d.FlagScopeId;
+            if (!row.IsNullOrMissing("FlagListId")) underwritingFlag.FlagListId = (int)d.FlagListId;
+            if (!row.IsNullOrMissing("FlagReference")) underwritingFlag.FlagReference = (int)d.FlagReference;
+            if (!row.IsNullOrMissing("QuoteId")) underwritingFlag.QuoteId = (int)d.QuoteId;
+            if (!row.IsNullOrMissing("IsDeleted")) underwritingFlag.IsDeleted = (bool)d.IsDeleted;
+            if (!row.IsNullOrMissing("IsCleared")) underwritingFlag.IsCleared = (bool)d.IsCleared;
+            if (!row.IsNullOrMissing("ClearedBy")) underwritingFlag.ClearedBy = (string)d.ClearedBy;
+            if (!row.IsNullOrMissing("DateCleared")) underwritingFlag.DateCleared = (DateTime)d.DateCleared;
+            if (!row.IsNullOrMissing("HardStop")) underwritingFlag.HardStop = (bool)d.HardStop;
+            if (!row.IsNullOrMissing("IsPrivate")) underwritingFlag.IsPrivate = (bool)d.IsPrivate;
+            if (!row.IsNullOrMissing("FlagDescription")) underwritingFlag.FlagDescription = (string)d.FlagDescription;
+            if (!row.IsNullOrMissing("DateAdded")) underwritingFlag.DateAdded = (DateTime)d.DateAdded;
+            if (!row.IsNullOrMissing("LastModified")) underwritingFlag.LastModified = (DateTime)d.LastModified;
+            return underwritingFlag;
         }
 
-        public virtual void InsertQuote(IQuote q)
+        public virtual void InsertQuote(IQuote quote)
         {
-            q.QuoteId = Layer.InsertQuote(q.QuoteTypeId, q.BinderNumber, q.QuoteStatusId, q.EffectiveDate, q.WorkflowId, q.ProgramId, q.ProgramVersionId, q.Term, q.InputBy, q.DocumentOptionId, q.GaragingAddress, q.MailingAddress, q.IsMotorClub, q.RemoteAddress, q.PaymentLogId, q.AgencyId, q.RequestId, q.OptIn, q.DateSubmitted, q.AgentId, q.ProducerCode, q.PolicyNumber, q.PolicyId, q.PolicyStatusId, q.RenewalNumber, q.TransactionEffectiveDate, q.TransactionReason, q.IsRated, q.AgencyCode, q.AgencyOfficeCode, q.DiamondPolicyImageNumber, q.DiamondVersionId, q.PermissiveUse, q.DiamondImageStatus);
+            quote.QuoteId = Layer.InsertQuote(quote.QuoteTypeId, quote.BinderNumber, quote.QuoteStatusId, quote.EffectiveDate, quote.WorkflowId, quote.ProgramId, quote.ProgramVersionId, quote.Term, quote.InputBy, quote.DocumentOptionId, quote.GaragingAddress, quote.MailingAddress, quote.IsMotorClub, quote.RemoteAddress, quote.PaymentLogId, quote.AgencyId, quote.RequestId, quote.OptIn, quote.DateSubmitted, quote.AgentId, quote.ProducerCode, quote.PolicyNumber, quote.PolicyId, quote.PolicyStatusId, quote.RenewalNumber, quote.TransactionEffectiveDate, quote.TransactionReason, quote.IsRated, quote.AgencyCode, quote.AgencyOfficeCode, quote.DiamondPolicyImageNumber, quote.DiamondVersionId, quote.PermissiveUse, quote.DiamondImageStatus);
         }
 
-        public virtual void UpdateQuote(IQuote q)
+        public virtual void UpdateQuote(IQuote quote)
         {
-            Layer.UpdateQuote(q.QuoteId, q.QuoteTypeId, q.BinderNumber, q.QuoteStatusId, q.EffectiveDate, q.WorkflowId, q.ProgramId, q.ProgramVersionId, q.Term, q.InputBy, q.DocumentOptionId, q.GaragingAddress, q.MailingAddress, q.IsMotorClub, q.RemoteAddress, q.PaymentLogId, q.AgencyId, q.RequestId, q.OptIn, q.DateSubmitted, q.AgentId, q.ProducerCode, q.PolicyNumber, q.PolicyId, q.PolicyStatusId, q.RenewalNumber, q.TransactionEffectiveDate, q.TransactionReason, q.IsRated, q.AgencyCode, q.AgencyOfficeCode, q.DiamondPolicyImageNumber, q.DiamondVersionId, q.PermissiveUse, q.DiamondImageStatus);
+            Layer.UpdateQuote(quote.QuoteId, quote.QuoteTypeId, quote.BinderNumber, quote.QuoteStatusId, quote.EffectiveDate, quote.WorkflowId, quote.ProgramId, quote.ProgramVersionId, quote.Term, quote.InputBy, quote.DocumentOptionId, quote.GaragingAddress, quote.MailingAddress, quote.IsMotorClub, quote.RemoteAddress, quote.PaymentLogId, quote.AgencyId, quote.RequestId, quote.OptIn, quote.DateSubmitted, quote.AgentId, quote.ProducerCode, quote.PolicyNumber, quote.PolicyId, quote.PolicyStatusId, quote.RenewalNumber, quote.TransactionEffectiveDate, quote.TransactionReason, quote.IsRated, quote.AgencyCode, quote.AgencyOfficeCode, quote.DiamondPolicyImageNumber, quote.DiamondVersionId, quote.PermissiveUse, quote.DiamondImageStatus);
         }
 
-        public virtual void SavePaymentPlan(IPaymentPlan p)
+        public virtual void SavePaymentPlan(IPaymentPlan paymentPlan)
         {
-            if (p.PaymentPlanId == 0) p.PaymentPlanId = Layer.InsertPaymentPlan(p.QuoteId, p.PaymentPlanListId, p.DownPaymentAmount, p.MonthlyPayment, p.NumberOfPayments, p.TotalPremium, p.TotalFees, p.IsDeleted, p.IsEft, p.DownPaymentId, p.PlanDescription);
-            else Layer.UpdatePaymentPlan(p.PaymentPlanId, p.QuoteId, p.PaymentPlanListId, p.DownPaymentAmount, p.MonthlyPayment, p.NumberOfPayments, p.TotalPremium, p.TotalFees, p.IsDeleted, p.IsEft, p.DownPaymentId, p.PlanDescription);
+            if (paymentPlan.PaymentPlanId == 0) paymentPlan.PaymentPlanId = Layer.InsertPaymentPlan(paymentPlan.QuoteId, paymentPlan.PaymentPlanListId, paymentPlan.DownPaymentAmount, paymentPlan.MonthlyPayment, paymentPlan.NumberOfPayments, paymentPlan.TotalPremium, paymentPlan.TotalFees, paymentPlan.IsDeleted, paymentPlan.IsEft, paymentPlan.DownPaymentId, paymentPlan.PlanDescription);
+            else Layer.UpdatePaymentPlan(paymentPlan.PaymentPlanId, paymentPlan.QuoteId, paymentPlan.PaymentPlanListId, paymentPlan.DownPaymentAmount, paymentPlan.MonthlyPayment, paymentPlan.NumberOfPayments, paymentPlan.TotalPremium, paymentPlan.TotalFees, paymentPlan.IsDeleted, paymentPlan.IsEft, paymentPlan.DownPaymentId, paymentPlan.PlanDescription);
         }
 
-        public virtual void SaveInstallment(IInstallment i)
+        public virtual void SaveInstallment(IInstallment installment)
         {
-            if (i.InstallmentId == 0) i.InstallmentId = Layer.InsertInstallment(i.PaymentPlanId, i.Number, i.DueDate, i.ChargedPremium, i.Paid, i.IsDeleted);
-            else Layer.UpdateInstallment(i.InstallmentId, i.PaymentPlanId, i.Number, i.DueDate, i.ChargedPremium, i.Paid, i.IsDeleted);
+            if (installment.InstallmentId == 0) installment.InstallmentId = Layer.InsertInstallment(installment.PaymentPlanId, installment.Number, installment.DueDate, installment.ChargedPremium, installment.Paid, installment.IsDeleted);
+            else Layer.UpdateInstallment(installment.InstallmentId, installment.PaymentPlanId, installment.Number, installment.DueDate, installment.ChargedPremium, installment.Paid, installment.IsDeleted);
         }
 
-        public virtual void SaveFee(IFee f)
+        public virtual void SaveFee(IFee fee)
         {
-            if (f.FeeId == 0) f.FeeId = Layer.InsertFee(f.InstallmentId, f.IsDeleted, f.Description, f.Amount);
-            else Layer.UpdateFee(f.FeeId, f.InstallmentId, f.IsDeleted, f.Description, f.Amount);
+            if (fee.FeeId == 0) fee.FeeId = Layer.InsertFee(fee.InstallmentId, fee.IsDeleted, fee.Description, fee.Amount);
+            else Layer.UpdateFee(fee.FeeId, fee.InstallmentId, fee.IsDeleted, fee.Description, fee.Amount);
         }
 
-        public virtual void SaveEFTAccount(IBankAccount a)
+        public virtual void SaveEFTAccount(IBankAccount bankAccount)
         {
-            if (a.BankAccountId == 0) a.BankAccountId = Layer.InsertEFTAccount(a.QuoteId, a.NameOnAccount, a.AccountNumber, a.RoutingNumber, a.Token, a.CCLastFourDigits, a.CCExpirationDate, a.CardType);
-            else Layer.UpdateEFTAccount(a.BankAccountId, a.QuoteId, a.NameOnAccount, a.AccountNumber, a.RoutingNumber, a.Token, a.CCLastFourDigits, a.CCExpirationDate, a.CardType);
+            if (bankAccount.BankAccountId == 0) bankAccount.BankAccountId = Layer.InsertEFTAccount(bankAccount.QuoteId, bankAccount.NameOnAccount, bankAccount.AccountNumber, bankAccount.RoutingNumber, bankAccount.Token, bankAccount.CCLastFourDigits, bankAccount.CCExpirationDate, bankAccount.CardType);
+            else Layer.UpdateEFTAccount(bankAccount.BankAccountId, bankAccount.QuoteId, bankAccount.NameOnAccount, bankAccount.AccountNumber, bankAccount.RoutingNumber, bankAccount.Token, bankAccount.CCLastFourDigits, bankAccount.CCExpirationDate, bankAccount.CardType);
         }
 
-        public virtual void SavePolicyDocuments(IDocument d)
+        public virtual void SavePolicyDocuments(IDocument document)
         {
-            if (d.DocumentId == 0) d.DocumentId = Layer.InsertPolicyDocuments(d.QuoteId, d.Name, d.PrintStatus, d.Language, d.IsViewed, d.IsElectronicDocumentDisplay, d.BusinessPurpose, d.IsDeleted, d.CreatedDate, d.DiamondPolicyId, d.DiamondPolicyImageNumber, d.DiamondFormNumber);
-            else Layer.UpdatePolicyDocuments(d.DocumentId, d.QuoteId, d.Name, d.PrintStatus, d.Language, d.IsViewed, d.IsElectronicDocumentDisplay, d.BusinessPurpose, d.IsDeleted, d.CreatedDate, d.DiamondPolicyId, d.DiamondPolicyImageNumber, d.DiamondFormNumber);
+            if (document.DocumentId == 0) document.DocumentId = Layer.InsertPolicyDocuments(document.QuoteId, document.Name, document.PrintStatus, document.Language, document.IsViewed, document.IsElectronicDocumentDisplay, document.BusinessPurpose, document.IsDeleted, document.CreatedDate, document.DiamondPolicyId, document.DiamondPolicyImageNumber, document.DiamondFormNumber);
+            else Layer.UpdatePolicyDocuments(document.DocumentId, document.QuoteId, document.Name, document.PrintStatus, document.Language, document.IsViewed, document.IsElectronicDocumentDisplay, document.BusinessPurpose, document.IsDeleted, document.CreatedDate, document.DiamondPolicyId, document.DiamondPolicyImageNumber, document.DiamondFormNumber);
         }
 
-        public virtual void SavePolicyAttachments(IAttachment a)
+        public virtual void SavePolicyAttachments(IAttachment attachment)
         {
-            if (a.AttachmentId == 0) a.AttachmentId = Layer.InsertPolicyAttachments(a.QuoteId, a.FileName, a.FileSize, a.Url, a.IsDeleted);
-            else Layer.UpdatePolicyAttachments(a.AttachmentId, a.QuoteId, a.FileName, a.FileSize, a.Url, a.IsDeleted);
+            if (attachment.AttachmentId == 0) attachment.AttachmentId = Layer.InsertPolicyAttachments(attachment.QuoteId, attachment.FileName, attachment.FileSize, attachment.Url, attachment.IsDeleted);
+            else Layer.UpdatePolicyAttachments(attachment.AttachmentId, attachment.QuoteId, attachment.FileName, attachment.FileSize, attachment.Url, attachment.IsDeleted);
         }
 
-        public virtual void SaveInsured(IInsured i)
+        public virtual void SaveInsured(IInsured insured)
         {
-            if (i.InsuredId == 0) i.InsuredId = Layer.InsertInsured(i.QuoteId, i.FirstName, i.MiddleName, i.LastName, i.Suffix, i.CellPhone, i.HomePhone, i.WorkPhone, i.WorkExtension, i.Email, i.CustomerId, i.MailingAddress, i.InsuredTypeId, i.IsDeleted, i.Uuid, Encode(i.TaxId));
-            else Layer.UpdateInsured(i.InsuredId, i.QuoteId, i.FirstName, i.MiddleName, i.LastName, i.Suffix, i.CellPhone, i.HomePhone, i.WorkPhone, i.WorkExtension, i.Email, i.CustomerId, i.MailingAddress, i.InsuredTypeId, i.IsDeleted, i.Uuid, Encode(i.TaxId));
+            if (insured.InsuredId == 0) insured.InsuredId = Layer.InsertInsured(insured.QuoteId, insured.FirstName, insured.MiddleName, insured.LastName, insured.Suffix, insured.CellPhone, insured.HomePhone, insured.WorkPhone, insured.WorkExtension, insured.Email, insured.CustomerId, insured.MailingAddress, insured.InsuredTypeId, insured.IsDeleted, insured.Uuid, Encode(insured.TaxId));
+            else Layer.UpdateInsured(insured.InsuredId, insured.QuoteId, insured.FirstName, insured.MiddleName, insured.LastName, insured.Suffix, insured.CellPhone, insured.HomePhone, insured.WorkPhone, insured.WorkExtension, insured.Email, insured.CustomerId, insured.MailingAddress, insured.InsuredTypeId, insured.IsDeleted, insured.Uuid, Encode(insured.TaxId));
         }
 
-        public virtual void SaveLocation(ILocation l)
+        public virtual void SaveLocation(ILocation location)
         {
-            if (l.LocationId == 0) l.LocationId = Layer.InsertLocation(l.LocationNumber, l.QuoteId, l.Address1, l.Address2, l.City, l.County, l.State, l.PostalCode, l.IsDeleted, l.VerifiedHash, l.Longitude, l.Latitude, l.GeoCodeHash, l.Uuid, l.VerificationOverride, l.ZipFour);
-            else Layer.UpdateLocation(l.LocationId, l.LocationNumber, l.QuoteId, l.Address1, l.Address2, l.City, l.County, l.State, l.PostalCode, l.IsDeleted, l.VerifiedHash, l.Longitude, l.Latitude, l.GeoCodeHash, l.Uuid, l.VerificationOverride, l.ZipFour);
+            if (location.LocationId == 0) location.LocationId = Layer.InsertLocation(location.LocationNumber, location.QuoteId, location.Address1, location.Address2, location.City, location.County, location.State, location.PostalCode, location.IsDeleted, location.VerifiedHash, location.Longitude, location.Latitude, location.GeoCodeHash, location.Uuid, location.VerificationOverride, location.ZipFour);
+            else Layer.UpdateLocation(location.LocationId, location.LocationNumber, location.QuoteId, location.Address1, location.Address2, location.City, location.County, location.State, location.PostalCode, location.IsDeleted, location.VerifiedHash, location.Longitude, location.Latitude, location.GeoCodeHash, location.Uuid, location.VerificationOverride, location.ZipFour);
         }
 
-        public virtual void SaveCoverage(ICoverage c)
+        public virtual void SaveCoverage(ICoverage coverage)
         {
-            if (c.CoverageId == 0) c.CoverageId = Layer.InsertCoverage(c.QuoteId, c.CoverageCodeId, c.CoverageScopeId, c.CoverageLimitId, c.CoverageReference, c.CoverageOptions, c.Premium, c.Calculation, c.IsDeleted, c.PremiumChange, c.InitialPremium);
-            else Layer.UpdateCoverage(c.CoverageId, c.QuoteId, c.CoverageCodeId, c.CoverageScopeId, c.CoverageLimitId, c.CoverageReference, c.CoverageOptions, c.Premium, c.Calculation, c.IsDeleted, c.PremiumChange, c.InitialPremium);
+            if (coverage.CoverageId == 0) coverage.CoverageId = Layer.InsertCoverage(coverage.QuoteId, coverage.CoverageCodeId, coverage.CoverageScopeId, coverage.CoverageLimitId, coverage.CoverageReference, coverage.CoverageOptions, coverage.Premium, coverage.Calculation, coverage.IsDeleted, coverage.PremiumChange, coverage.InitialPremium);
+            else Layer.UpdateCoverage(coverage.CoverageId, coverage.QuoteId, coverage.CoverageCodeId, coverage.CoverageScopeId, coverage.CoverageLimitId, coverage.CoverageReference, coverage.CoverageOptions, coverage.Premium, coverage.Calculation, coverage.IsDeleted, coverage.PremiumChange, coverage.InitialPremium);
         }
 
-        public virtual void SaveModifier(IModifier m)
+        public virtual void SaveModifier(IModifier modifier)
         {
-            if (m.ModifierId == 0) m.ModifierId = Layer.InsertModifier(m.QuoteId, m.ModifierTypeId, m.ModifierScopeId, m.ModifierReference, m.IsDeleted);
-            else Layer.UpdateModifier(m.ModifierId, m.QuoteId, m.ModifierTypeId, m.ModifierScopeId, m.ModifierReference, m.IsDeleted);
+            if (modifier.ModifierId == 0) modifier.ModifierId = Layer.InsertModifier(modifier.QuoteId, modifier.ModifierTypeId, modifier.ModifierScopeId, modifier.ModifierReference, modifier.IsDeleted);
+            else Layer.UpdateModifier(modifier.ModifierId, modifier.QuoteId, modifier.ModifierTypeId, modifier.ModifierScopeId, modifier.ModifierReference, modifier.IsDeleted);
         }
 
-        public virtual void SaveUnderwritingFlag(IUnderwritingFlag f)
+        public virtual void SaveUnderwritingFlag(IUnderwritingFlag underwritingFlag)
         {
-            if (f.UnderwritingFlagId == 0) f.UnderwritingFlagId = Layer.InsertUnderwritingFlag(f.FlagScopeId, f.FlagListId, f.FlagReference, f.QuoteId, f.IsDeleted, f.IsCleared, f.ClearedBy, f.DateCleared, f.HardStop, f.IsPrivate, f.FlagDescription);
-            else Layer.UpdateUnderwritingFlag(f.UnderwritingFlagId, f.FlagScopeId, f.FlagListId, f.FlagReference, f.QuoteId, f.IsDeleted, f.IsCleared, f.ClearedBy, f.DateCleared, f.HardStop, f.IsPrivate, f.FlagDescription);
+            if (underwritingFlag.UnderwritingFlagId == 0) underwritingFlag.UnderwritingFlagId = Layer.InsertUnderwritingFlag(underwritingFlag.FlagScopeId, underwritingFlag.FlagListId, underwritingFlag.FlagReference, underwritingFlag.QuoteId, underwritingFlag.IsDeleted, underwritingFlag.IsCleared, underwritingFlag.ClearedBy, underwritingFlag.DateCleared, underwritingFlag.HardStop, underwritingFlag.IsPrivate, underwritingFlag.FlagDescription);
+            else Layer.UpdateUnderwritingFlag(underwritingFlag.UnderwritingFlagId, underwritingFlag.FlagScopeId, underwritingFlag.FlagListId, underwritingFlag.FlagReference, underwritingFlag.QuoteId, underwritingFlag.IsDeleted, underwritingFlag.IsCleared, underwritingFlag.ClearedBy, underwritingFlag.DateCleared, underwritingFlag.HardStop, underwritingFlag.IsPrivate, underwritingFlag.FlagDescription);
         }
 
-        public virtual void SaveUnderwritingQuestion(IUnderwritingQuestion u)
+        public virtual void SaveUnderwritingQuestion(IUnderwritingQuestion underwritingQuestion)
         {
-            if (u.UnderwritingQuestionId == 0) u.UnderwritingQuestionId = Layer.InsertUnderwritingQuestion(u.QuoteId, u.QuestionListId, u.Answer, u.Comments, u.IsDeleted, u.IsProducer);
-            else Layer.UpdateUnderwritingQuestion(u.UnderwritingQuestionId, u.QuoteId, u.QuestionListId, u.Answer, u.Comments, u.IsDeleted, u.IsProducer);
+            if (underwritingQuestion.UnderwritingQuestionId == 0) underwritingQuestion.UnderwritingQuestionId = Layer.InsertUnderwritingQuestion(underwritingQuestion.QuoteId, underwritingQuestion.QuestionListId, underwritingQuestion.Answer, underwritingQuestion.Comments, underwritingQuestion.IsDeleted, underwritingQuestion.IsProducer);
+            else Layer.UpdateUnderwritingQuestion(underwritingQuestion.UnderwritingQuestionId, underwritingQuestion.QuoteId, underwritingQuestion.QuestionListId, underwritingQuestion.Answer, underwritingQuestion.Comments, underwritingQuestion.IsDeleted, underwritingQuestion.IsProducer);
         }
 
-        public virtual void SaveThirdPartyReport(IThirdPartyReport r)
+        public virtual void SaveThirdPartyReport(IThirdPartyReport thirdPartyReport)
         {
-            if (r.ThirdPartyReportId == 0) r.ThirdPartyReportId = Layer.InsertThirdPartyReport(r.QuoteId, r.DateOrdered, r.HistoryId, r.SourceId, r.ReportStatusId, r.IsDeleted, r.ReportTypeId);
-            else Layer.UpdateThirdPartyReport(r.ThirdPartyReportId, r.QuoteId, r.DateOrdered, r.HistoryId, r.SourceId, r.ReportStatusId, r.IsDeleted, r.ReportTypeId);
+            if (thirdPartyReport.ThirdPartyReportId == 0) thirdPartyReport.ThirdPartyReportId = Layer.InsertThirdPartyReport(thirdPartyReport.QuoteId, thirdPartyReport.DateOrdered, thirdPartyReport.HistoryId, thirdPartyReport.SourceId, thirdPartyReport.ReportStatusId, thirdPartyReport.IsDeleted, thirdPartyReport.ReportTypeId);
+            else Layer.UpdateThirdPartyReport(thirdPartyReport.ThirdPartyReportId, thirdPartyReport.QuoteId, thirdPartyReport.DateOrdered, thirdPartyReport.HistoryId, thirdPartyReport.SourceId, thirdPartyReport.ReportStatusId, thirdPartyReport.IsDeleted, thirdPartyReport.ReportTypeId);
         }
 
-        public virtual void SavePriorInsurance(IPriorInsurance p)
+        public virtual void SavePriorInsurance(IPriorInsurance priorInsurance)
         {
-            if (p.PriorInsuranceId == 0) p.PriorInsuranceId = Layer.InsertPriorInsurance(p.QuoteId, p.IsDeleted, p.CarrierName, p.LapseDays, p.ExpirationDate, p.BiLimit, p.PdLimit);
-            else Layer.UpdatePriorInsurance(p.PriorInsuranceId, p.QuoteId, p.IsDeleted, p.CarrierName, p.LapseDays, p.ExpirationDate, p.BiLimit, p.PdLimit);
+            if (priorInsurance.PriorInsuranceId == 0) priorInsurance.PriorInsuranceId = Layer.InsertPriorInsurance(priorInsurance.QuoteId, priorInsurance.IsDeleted, priorInsurance.CarrierName, priorInsurance.LapseDays, priorInsurance.ExpirationDate, priorInsurance.BiLimit, priorInsurance.PdLimit);
+            else Layer.UpdatePriorInsurance(priorInsurance.PriorInsuranceId, priorInsurance.QuoteId, priorInsurance.IsDeleted, priorInsurance.CarrierName, priorInsurance.LapseDays, priorInsurance.ExpirationDate, priorInsurance.BiLimit, priorInsurance.PdLimit);
         }
 
-        public virtual void SavePolicyMetaData(IMetaData m)
+        public virtual void SavePolicyMetaData(IMetaData metaData)
         {
-            if (m.MetaDataId == 0) m.MetaDataId = Layer.InsertPolicyMetaData(m.ParentId, m.IsDeleted, m.DataName, m.DataValue);
-            else Layer.UpdatePolicyMetaData(m.MetaDataId, m.ParentId, m.IsDeleted, m.DataName, m.DataValue);
+            if (metaData.MetaDataId == 0) metaData.MetaDataId = Layer.InsertPolicyMetaData(metaData.ParentId, metaData.IsDeleted, metaData.DataName, metaData.DataValue);
+            else Layer.UpdatePolicyMetaData(metaData.MetaDataId, metaData.ParentId, metaData.IsDeleted, metaData.DataName, metaData.DataValue);
         }
 
-        public virtual void SaveValidation(IValidation v)
+        public virtual void SaveValidation(IValidation validation)
         {
-            if (v.ValidationId == 0) v.ValidationId = Layer.CreateValidation(v.QuoteId, v.Scope, v.SubjectId, v.IsApproved, v.DateApproved, v.ApprovedBy, v.RuleName, v.ErrorMessage, v.IsDeleted, v.Field);
-            else Layer.UpdateValidation(v.ValidationId, v.QuoteId, v.Scope, v.SubjectId, v.IsApproved, v.DateApproved, v.ApprovedBy, v.RuleName, v.ErrorMessage, v.IsDeleted, v.Field);
+            if (validation.ValidationId == 0) validation.ValidationId = Layer.CreateValidation(validation.QuoteId, validation.Scope, validation.SubjectId, validation.IsApproved, validation.DateApproved, validation.ApprovedBy, validation.RuleName, validation.ErrorMessage, validation.IsDeleted, validation.Field);
+            else Layer.UpdateValidation(validation.ValidationId, validation.QuoteId, validation.Scope, validation.SubjectId, validation.IsApproved, validation.DateApproved, validation.ApprovedBy, validation.RuleName, validation.ErrorMessage, validation.IsDeleted, validation.Field);
         }
 
         public virtual IPaymentPlan SelectPaymentPlanByQuoteId(int quoteId)

@@ -78,9 +78,9 @@ namespace CysaRio.AlmeLio.Tests
             Assert.Equal(120.50m, quote.Vehicles.Single().Coverages.Single().Premium);
             Assert.Equal(new DateTime(2026, 2, 1), quote.PaymentPlan.Installments.Single().DueDate);
             Assert.Equal(5m, quote.PaymentPlan.Installments[0].Fees.Single().Amount);
-            Assert.Equal(new object[] { name, 80m, 30.27, 4, "Review", true, 2, "Acme", "Web", "Application", 5_000_000_000L, "HasVin" },
+            Assert.Equal(new object[] { name, 80m, 30.27, 4, "Review", DateTime.MinValue, true, 2, "Acme", "Web", "Application", 5_000_000_000L, "HasVin" },
                 new object[] { quote.EFTBankAccount.NameOnAccount, quote.Coverages.Single().Premium, quote.Locations.Single().Latitude, quote.Modifiers.Single().ModifierTypeId,
-                    quote.UnderwritingFlags.Single().FlagDescription, quote.UnderwritingQuestions.Single().Answer, quote.Reports.Single().ReportTypeId, quote.PriorInsurance.CarrierName,
+                    quote.UnderwritingFlags.Single().FlagDescription, quote.UnderwritingFlags[0].DateCleared, quote.UnderwritingQuestions.Single().Answer, quote.Reports.Single().ReportTypeId, quote.PriorInsurance.CarrierName,
                     quote.MetaData.Single().DataValue, quote.Documents.Single().Name, quote.Attachments.Single().FileSize, quote.Validations.Single().RuleName });
         }
 

@@ -1,5 +1,6 @@
 using System;
 using CysaRio.AlmeLio.Entities;
+using CysaRio.AlmeLio.Persistence;
 using CysaRio.Framework;
 using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Services;
@@ -23,6 +24,7 @@ namespace CysaRio.AlmeLio.Tests
             Assert.Null(settings.GetSetting<string>("No.Such.Key"));
             Assert.Equal(0, settings.GetSetting<int>("No.Such.Number"));
             Assert.Equal(30, settings.GetSetting<int>("FromDate"));
+            Assert.Equal(new object[] { "none", 5, 0 }, new object[] { new MockSettings().GetSetting("No.Such.Key", "none"), new MockSettings().GetSetting("No.Such.Number", 5), new MockSettings().GetSetting<int>("No.Such.Number") });
         }
 
         private class NoSettings : ISettingPersistence

@@ -5,6 +5,7 @@ using CysaRio.Framework.Persistence;
 using CysaRio.Framework.Providers;
 using CysaRio.AlmeLio.Providers;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
@@ -22,7 +23,7 @@ namespace CysaRio.AlmeLio.Persistence
         public readonly IServiceLocator Locator = ServiceLocator.Instance();
 
         //stored PVS agencyId maps
-        protected static Dictionary<string, int> maps = new Dictionary<String, int>();
+        protected static ConcurrentDictionary<string, int> maps = new ConcurrentDictionary<String, int>();
 
         /// <summary>
         /// Save Method

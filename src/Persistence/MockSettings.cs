@@ -8,7 +8,7 @@ namespace CysaRio.AlmeLio.Persistence
         public T GetSetting<T>(string key, T defaultValue)
         {
             T returnValue = GetSetting<T>(key);
-            if (returnValue == null) return defaultValue;
+            if (Equals(returnValue, default(T))) return defaultValue;
             return returnValue;
         }
 
@@ -51,7 +51,7 @@ namespace CysaRio.AlmeLio.Persistence
             {
                 returnValue = "https://testportalone.processonepayments.com";
             }
-            return (T)System.Convert.ChangeType(returnValue, typeof(T));
+            return string.IsNullOrEmpty(returnValue) ? default(T) : (T)System.Convert.ChangeType(returnValue, typeof(T));
         }
     }
 }

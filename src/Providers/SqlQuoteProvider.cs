@@ -1379,7 +1379,7 @@ namespace CysaRio.AlmeLio.Providers
                 AddParameter(sqlCommand, "@IsDeleted", SqlDbType.Bit, isDeleted);
                 AddParameter(sqlCommand, "@IsCleared", SqlDbType.Bit, isCleared);
                 AddParameter(sqlCommand, "@ClearedBy", SqlDbType.VarChar, clearedBy);
-                AddParameter(sqlCommand, "@DateCleared", SqlDbType.DateTime, dateCleared.Equals(DateTime.MinValue) ? SqlDateTime.MinValue : dateCleared);
+                AddParameter(sqlCommand, "@DateCleared", SqlDbType.DateTime, dateCleared.Equals(DateTime.MinValue) ? SqlDateTime.Null : dateCleared);
                 AddParameter(sqlCommand, "@HardStop", SqlDbType.Bit, hardStop);
                 AddParameter(sqlCommand, "@IsPrivate", SqlDbType.Bit, isPrivate);
                 AddParameter(sqlCommand, "@FlagDescription", SqlDbType.VarChar, flagDescription);
